@@ -1,0 +1,15 @@
+using UnityEngine;
+using UnityEngine.Networking;
+using UnityEngine.UI;
+using LitJson;
+using DG.Tweening;
+using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Zip;
+using MoleMole;
+
+public class TaskContent : BaseContext
+{
+    public TaskContent() : base(UIType.TaskView)
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using MoleMole;
+using UnityEngine;
+
+public class ProfitContent :BaseContext
+{
+    public ProfitContent() : base (UIType.ProfitView)
+    { }
+}

@@ -1,0 +1,7 @@
+using MoleMole;
+
+public class MainViewContext : BaseContext
+{
+    public MainViewContext() : base(UIType.MainView)
+    {}
+}

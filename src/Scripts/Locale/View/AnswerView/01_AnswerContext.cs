@@ -1,0 +1,7 @@
+using UnityEngine;
+using MoleMole;
+
+public class AnswerContext : BaseContext
+{
+    public AnswerContext() : base(UIType.AnswerView){} 
+}

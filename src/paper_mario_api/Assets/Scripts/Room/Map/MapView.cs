@@ -1,0 +1,841 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+
+public class MapView : MonoBehaviour {
+
+    // Start is called before the first frame update
+    void Start() {
+        transform.Find("Return").GetComponent<Button>().onClick.AddListener(ReturnViewMain);
+    }
+
+    public RectTransform MapContent;
+    public RectTransform SliderBox;
+
+    GameObject[] goMap;
+
+    string SliderStr;
+    int SliderFillAmount;
+    float FloatSliderFillAmount;
+
+    void Awake() {
+        goMap = GameObject.FindGameObjectsWithTag("Map");
+    }
+
+
+
+    void OnEnable() {
+        Debug.Log("答题轮数" + MyConstResource.AnswerRound);
+        if (MyConstResource.AnswerRound > 0 && MyConstResource.AnswerRound < 10) {
+            Global.Pop(MapContent.transform.Find("1/Not").gameObject);
+            if (MyConstResource.AnswerRound > 0 && MyConstResource.AnswerRound <= 10) {
+                switch (MyConstResource.AnswerRound) {
+                    case 1:
+                        MapContent.transform.Find("1/Slider").GetComponent<Image>().fillAmount = 0.9F;
+                        break;
+                    case 2:
+                        MapContent.transform.Find("1/Slider").GetComponent<Image>().fillAmount = 0.8F;
+                        break;
+                    case 3:
+                        MapContent.transform.Find("1/Slider").GetComponent<Image>().fillAmount = 0.7F;
+                        break;
+                    case 4:
+                        MapContent.transform.Find("1/Slider").GetComponent<Image>().fillAmount = 0.6F;
+                        break;
+                    case 5:
+                        MapContent.transform.Find("1/Slider").GetComponent<Image>().fillAmount = 0.5F;
+                        break;
+                    case 6:
+                        MapContent.transform.Find("1/Slider").GetComponent<Image>().fillAmount = 0.4F;
+                        break;
+                    case 7:
+                        MapContent.transform.Find("1/Slider").GetComponent<Image>().fillAmount = 0.3F;
+                        break;
+                    case 8:
+                        MapContent.transform.Find("1/Slider").GetComponent<Image>().fillAmount = 0.2F;
+                        break;
+                    case 9:
+                        MapContent.transform.Find("1/Slider").GetComponent<Image>().fillAmount = 0.1F;
+                        break;
+                    case 10:
+                        MapContent.transform.Find("1/Slider").GetComponent<Image>().fillAmount = 0F;
+                        break;
+                    default:
+                        break;
+                }
+            }
+            if (MyConstResource.AnswerRound == 0) {
+                MapContent.transform.Find("1/ProgressText").GetComponent<Text>().text = MyConstResource.AnswerRound + "%";
+            }
+            else {
+                MapContent.transform.Find("1/ProgressText").GetComponent<Text>().text = MyConstResource.AnswerRound + "0%";
+            }
+        }
+        if (MyConstResource.AnswerRound >= 10 && MyConstResource.AnswerRound < 22) {
+
+            for (int i = 0; i < goMap.Length - 19; i++)
+            {
+                for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
+                    goMap[i].transform.GetChild(j).gameObject.SetActive(false);
+                    if (MyConstResource.MapLevelBoxGet == 0) {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
+                    }
+                    else {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                        Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                        Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                    }
+                }
+            }
+            Global.Pop(MapContent.transform.Find("2/Not").gameObject);
+            if (MyConstResource.AnswerRound > 10 && MyConstResource.AnswerRound <= 22) {
+                SliderFillAmount = 22 - MyConstResource.AnswerRound;
+                FloatSliderFillAmount = (float)SliderFillAmount / (float)12;
+                SliderStr = FloatSliderFillAmount.ToString();
+                MapContent.transform.Find("2/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
+                MapContent.transform.Find("2/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
+            }
+        }
+
+        if (MyConstResource.AnswerRound >= 22 && MyConstResource.AnswerRound < 37) {
+
+            for (int i = 0; i < goMap.Length - 18; i++) {
+                for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
+                    goMap[i].transform.GetChild(j).gameObject.SetActive(false);
+                    if (MyConstResource.MapLevelBoxGet == 1) {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
+                    }
+                    else {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                        Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                        Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                    }
+                }
+            }
+            if (MyConstResource.MapLevelBoxGet == 1) {
+                for (int i = 0; i < goMap.Length - 19; i++) {
+                    goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                    goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                    Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                    Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                }
+            }
+
+            Global.Pop(MapContent.transform.Find("3/Not").gameObject);
+            if (MyConstResource.AnswerRound > 22 && MyConstResource.AnswerRound <= 37) {
+                SliderFillAmount = 37 - MyConstResource.AnswerRound;
+                FloatSliderFillAmount = (float)SliderFillAmount / (float)15;
+                SliderStr = FloatSliderFillAmount.ToString();
+                MapContent.transform.Find("3/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
+                MapContent.transform.Find("3/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
+            }
+        }
+        if (MyConstResource.AnswerRound >= 37 && MyConstResource.AnswerRound < 57) {
+
+            for (int i = 0; i < goMap.Length - 17; i++) {
+                for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
+                    goMap[i].transform.GetChild(j).gameObject.SetActive(false);
+                    if (MyConstResource.MapLevelBoxGet == 2) {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
+                    }
+                    else {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                        Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                        Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                    }
+                }
+            }
+            if (MyConstResource.MapLevelBoxGet == 2) {
+                for (int i = 0; i < goMap.Length - 18; i++) {
+                    goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                    goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                    Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                    Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                }
+            }
+
+            Global.Pop(MapContent.transform.Find("4/Not").gameObject);
+            if (MyConstResource.AnswerRound > 37 && MyConstResource.AnswerRound <= 57) {
+                SliderFillAmount = 57 - MyConstResource.AnswerRound;
+                FloatSliderFillAmount = (float)SliderFillAmount / (float)20;
+                SliderStr = FloatSliderFillAmount.ToString();
+                MapContent.transform.Find("4/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
+                MapContent.transform.Find("4/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
+            }
+        }
+
+        if (MyConstResource.AnswerRound >= 57 && MyConstResource.AnswerRound < 82) {
+
+            for (int i = 0; i < goMap.Length - 16; i++) {
+                for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
+                    goMap[i].transform.GetChild(j).gameObject.SetActive(false);
+                    if (MyConstResource.MapLevelBoxGet == 3) {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
+                    }
+                    else {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                        Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                        Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                    }
+                }
+            }
+            if (MyConstResource.MapLevelBoxGet == 3) {
+                for (int i = 0; i < goMap.Length - 17; i++) {
+                    goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                    goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                    Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                    Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                }
+            }
+
+            Global.Pop(MapContent.transform.Find("5/Not").gameObject);
+            if (MyConstResource.AnswerRound > 57 && MyConstResource.AnswerRound <= 82) {
+                SliderFillAmount = 82 - MyConstResource.AnswerRound;
+                FloatSliderFillAmount = (float)SliderFillAmount / (float)25;
+                SliderStr = FloatSliderFillAmount.ToString();
+                MapContent.transform.Find("5/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
+                MapContent.transform.Find("5/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
+            }
+        }
+
+        if (MyConstResource.AnswerRound >= 82 && MyConstResource.AnswerRound < 112) {
+
+            for (int i = 0; i < goMap.Length - 15; i++) {
+                for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
+                    goMap[i].transform.GetChild(j).gameObject.SetActive(false);
+                    if (MyConstResource.MapLevelBoxGet == 4) {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
+                    }
+                    else {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                        Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                        Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                    }
+                }
+            }
+            if (MyConstResource.MapLevelBoxGet == 4) {
+                for (int i = 0; i < goMap.Length - 16; i++) {
+                    goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                    goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                    Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                    Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                }
+            }
+
+            Global.Pop(MapContent.transform.Find("6/Not").gameObject);
+            if (MyConstResource.AnswerRound > 82 && MyConstResource.AnswerRound <= 112) {
+                SliderFillAmount = 112 - MyConstResource.AnswerRound;
+                FloatSliderFillAmount = (float)SliderFillAmount / (float)30;
+                SliderStr = FloatSliderFillAmount.ToString();
+                MapContent.transform.Find("6/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
+                MapContent.transform.Find("6/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
+            }
+        }
+
+        if (MyConstResource.AnswerRound >= 112 && MyConstResource.AnswerRound < 147) {
+
+            for (int i = 0; i < goMap.Length - 14; i++) {
+                for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
+                    goMap[i].transform.GetChild(j).gameObject.SetActive(false);
+                    if (MyConstResource.MapLevelBoxGet == 5) {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
+                    }
+                    else {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                        Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                        Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                    }
+                }
+            }
+            if (MyConstResource.MapLevelBoxGet == 5) {
+                for (int i = 0; i < goMap.Length - 15; i++) {
+                    goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                    goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                    Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                    Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                }
+            }
+
+            Global.Pop(MapContent.transform.Find("7/Not").gameObject);
+            if (MyConstResource.AnswerRound > 112 && MyConstResource.AnswerRound <= 147) {
+                SliderFillAmount = 147 - MyConstResource.AnswerRound;
+                FloatSliderFillAmount = (float)SliderFillAmount / (float)35;
+                SliderStr = FloatSliderFillAmount.ToString();
+                MapContent.transform.Find("7/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
+                MapContent.transform.Find("7/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
+            }
+        }
+
+        if (MyConstResource.AnswerRound >= 147 && MyConstResource.AnswerRound < 187) {
+
+            for (int i = 0; i < goMap.Length - 13; i++) {
+                for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
+                    goMap[i].transform.GetChild(j).gameObject.SetActive(false);
+                    if (MyConstResource.MapLevelBoxGet == 6) {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
+                    }
+                    else {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                        Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                        Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                    }
+                }
+            }
+            if (MyConstResource.MapLevelBoxGet == 6) {
+                for (int i = 0; i < goMap.Length - 14; i++) {
+                    goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                    goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                    Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                    Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                }
+            }
+
+            Global.Pop(MapContent.transform.Find("8/Not").gameObject);
+            if (MyConstResource.AnswerRound > 147 && MyConstResource.AnswerRound <= 187) {
+                SliderFillAmount = 187 - MyConstResource.AnswerRound;
+                FloatSliderFillAmount = (float)SliderFillAmount / (float)40;
+                SliderStr = FloatSliderFillAmount.ToString();
+                MapContent.transform.Find("8/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
+                MapContent.transform.Find("8/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
+            }
+        }
+
+        if (MyConstResource.AnswerRound >= 187 && MyConstResource.AnswerRound < 232) {
+
+            for (int i = 0; i < goMap.Length - 12; i++) {
+                for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
+                    goMap[i].transform.GetChild(j).gameObject.SetActive(false);
+                    if (MyConstResource.MapLevelBoxGet == 7) {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
+                    }
+                    else {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                        Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                        Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                    }
+                }
+            }
+            if (MyConstResource.MapLevelBoxGet == 7) {
+                for (int i = 0; i < goMap.Length - 13; i++) {
+                    goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                    goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                    Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                    Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                }
+            }
+
+            Global.Pop(MapContent.transform.Find("9/Not").gameObject);
+            if (MyConstResource.AnswerRound > 187 && MyConstResource.AnswerRound <= 232) {
+                SliderFillAmount = 232 - MyConstResource.AnswerRound;
+                FloatSliderFillAmount = (float)SliderFillAmount / (float)45;
+                SliderStr = FloatSliderFillAmount.ToString();
+                MapContent.transform.Find("9/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
+                MapContent.transform.Find("9/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
+            }
+        }
+        
+        if (MyConstResource.AnswerRound >= 232 && MyConstResource.AnswerRound < 282) {
+
+            for (int i = 0; i < goMap.Length - 11; i++) {
+                for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
+                    goMap[i].transform.GetChild(j).gameObject.SetActive(false);
+                    if (MyConstResource.MapLevelBoxGet == 8) {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
+                    }
+                    else {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                        Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                        Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                    }
+                }
+            }
+            if (MyConstResource.MapLevelBoxGet == 8) {
+                for (int i = 0; i < goMap.Length - 12; i++) {
+                    goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                    goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                    Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                    Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                }
+            }
+
+            Global.Pop(MapContent.transform.Find("10/Not").gameObject);
+            if (MyConstResource.AnswerRound > 232 && MyConstResource.AnswerRound <= 282) {
+                SliderFillAmount = 282 - MyConstResource.AnswerRound;
+                FloatSliderFillAmount = (float)SliderFillAmount / (float)50;
+                SliderStr = FloatSliderFillAmount.ToString();
+                MapContent.transform.Find("10/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
+                MapContent.transform.Find("10/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
+            }
+        }
+
+        if (MyConstResource.AnswerRound >= 282 && MyConstResource.AnswerRound < 337) {
+
+            for (int i = 0; i < goMap.Length - 10; i++) {
+                for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
+                    goMap[i].transform.GetChild(j).gameObject.SetActive(false);
+                    if (MyConstResource.MapLevelBoxGet == 9) {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
+                    }
+                    else {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                        Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                        Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                    }
+                }
+            }
+            if (MyConstResource.MapLevelBoxGet == 9) {
+                for (int i = 0; i < goMap.Length - 11; i++) {
+                    goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                    goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                    Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                    Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                }
+            }
+
+            Global.Pop(MapContent.transform.Find("11/Not").gameObject);
+            if (MyConstResource.AnswerRound > 282 && MyConstResource.AnswerRound <= 337) {
+                SliderFillAmount = 337 - MyConstResource.AnswerRound;
+                FloatSliderFillAmount = (float)SliderFillAmount / (float)55;
+                SliderStr = FloatSliderFillAmount.ToString();
+                MapContent.transform.Find("11/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
+                MapContent.transform.Find("11/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
+            }
+        }
+
+        if (MyConstResource.AnswerRound >= 337 && MyConstResource.AnswerRound < 397) {
+
+            for (int i = 0; i < goMap.Length - 9; i++) {
+                for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
+                    goMap[i].transform.GetChild(j).gameObject.SetActive(false);
+                    if (MyConstResource.MapLevelBoxGet == 10) {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
+                    }
+                    else {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                        Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                        Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                    }
+                }
+            }
+            if (MyConstResource.MapLevelBoxGet == 10) {
+                for (int i = 0; i < goMap.Length - 10; i++) {
+                    goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                    goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                    Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                    Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                }
+            }
+
+            Global.Pop(MapContent.transform.Find("12/Not").gameObject);
+            if (MyConstResource.AnswerRound > 337 && MyConstResource.AnswerRound <= 397) {
+                SliderFillAmount = 397 - MyConstResource.AnswerRound;
+                FloatSliderFillAmount = (float)SliderFillAmount / (float)60;
+                SliderStr = FloatSliderFillAmount.ToString();
+                MapContent.transform.Find("12/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
+                MapContent.transform.Find("12/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
+            }
+        }
+
+        if (MyConstResource.AnswerRound >= 397 && MyConstResource.AnswerRound < 462) {
+
+            for (int i = 0; i < goMap.Length - 8; i++) {
+                for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
+                    goMap[i].transform.GetChild(j).gameObject.SetActive(false);
+                    if (MyConstResource.MapLevelBoxGet == 11) {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
+                    }
+                    else {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                        Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                        Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                    }
+                }
+            }
+            if (MyConstResource.MapLevelBoxGet == 11) {
+                for (int i = 0; i < goMap.Length - 9; i++) {
+                    goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                    goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                    Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                    Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                }
+            }
+
+            Global.Pop(MapContent.transform.Find("13/Not").gameObject);
+            if (MyConstResource.AnswerRound > 397 && MyConstResource.AnswerRound <= 462) {
+                SliderFillAmount = 462 - MyConstResource.AnswerRound;
+                FloatSliderFillAmount = (float)SliderFillAmount / (float)65;
+                SliderStr = FloatSliderFillAmount.ToString();
+                MapContent.transform.Find("13/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
+                MapContent.transform.Find("13/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
+            }
+        }
+
+        if (MyConstResource.AnswerRound >= 462 && MyConstResource.AnswerRound < 532) {
+
+            for (int i = 0; i < goMap.Length - 7; i++) {
+                for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
+                    goMap[i].transform.GetChild(j).gameObject.SetActive(false);
+                    if (MyConstResource.MapLevelBoxGet == 12) {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
+                    }
+                    else {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                        Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                        Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                    }
+                }
+            }
+            if (MyConstResource.MapLevelBoxGet == 12) {
+                for (int i = 0; i < goMap.Length - 8; i++) {
+                    goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                    goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                    Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                    Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                }
+            }
+
+            Global.Pop(MapContent.transform.Find("14/Not").gameObject);
+            if (MyConstResource.AnswerRound > 462 && MyConstResource.AnswerRound <= 532) {
+                SliderFillAmount = 532 - MyConstResource.AnswerRound;
+                FloatSliderFillAmount = (float)SliderFillAmount / (float)70;
+                SliderStr = FloatSliderFillAmount.ToString();
+                MapContent.transform.Find("14/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
+                MapContent.transform.Find("14/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
+            }
+        }
+
+        if (MyConstResource.AnswerRound >= 532 && MyConstResource.AnswerRound < 607) {
+
+            for (int i = 0; i < goMap.Length - 6; i++) {
+                for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
+                    goMap[i].transform.GetChild(j).gameObject.SetActive(false);
+                    if (MyConstResource.MapLevelBoxGet == 13) {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
+                    }
+                    else {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                        Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                        Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                    }
+                }
+            }
+            if (MyConstResource.MapLevelBoxGet == 13) {
+                for (int i = 0; i < goMap.Length - 7; i++) {
+                    goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                    goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                    Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                    Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                }
+            }
+
+            Global.Pop(MapContent.transform.Find("15/Not").gameObject);
+            if (MyConstResource.AnswerRound > 532 && MyConstResource.AnswerRound <= 607) {
+                SliderFillAmount = 607 - MyConstResource.AnswerRound;
+                FloatSliderFillAmount = (float)SliderFillAmount / (float)75;
+                SliderStr = FloatSliderFillAmount.ToString();
+                MapContent.transform.Find("15/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
+                MapContent.transform.Find("15/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
+            }
+        }
+
+        if (MyConstResource.AnswerRound >= 607 && MyConstResource.AnswerRound < 687) {
+
+            for (int i = 0; i < goMap.Length - 5; i++) {
+                for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
+                    goMap[i].transform.GetChild(j).gameObject.SetActive(false);
+                    if (MyConstResource.MapLevelBoxGet == 14) {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
+                    }
+                    else {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                        Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                        Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                    }
+                }
+            }
+            if (MyConstResource.MapLevelBoxGet == 14) {
+                for (int i = 0; i < goMap.Length - 6; i++) {
+                    goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                    goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                    Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                    Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                }
+            }
+
+            Global.Pop(MapContent.transform.Find("16/Not").gameObject);
+            if (MyConstResource.AnswerRound > 607 && MyConstResource.AnswerRound <= 687) {
+                SliderFillAmount = 687 - MyConstResource.AnswerRound;
+                FloatSliderFillAmount = (float)SliderFillAmount / (float)80;
+                SliderStr = FloatSliderFillAmount.ToString();
+                MapContent.transform.Find("16/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
+                MapContent.transform.Find("16/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
+            }
+        }
+
+        if (MyConstResource.AnswerRound >= 687 && MyConstResource.AnswerRound < 772) {
+
+            for (int i = 0; i < goMap.Length - 4; i++) {
+                for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
+                    goMap[i].transform.GetChild(j).gameObject.SetActive(false);
+                    if (MyConstResource.MapLevelBoxGet == 15) {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
+                    }
+                    else {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                        Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                        Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                    }
+                }
+            }
+            if (MyConstResource.MapLevelBoxGet == 15) {
+                for (int i = 0; i < goMap.Length - 5; i++) {
+                    goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                    goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                    Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                    Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                }
+            }
+
+            Global.Pop(MapContent.transform.Find("17/Not").gameObject);
+            if (MyConstResource.AnswerRound > 687 && MyConstResource.AnswerRound <= 772) {
+                SliderFillAmount = 772 - MyConstResource.AnswerRound;
+                FloatSliderFillAmount = (float)SliderFillAmount / (float)85;
+                SliderStr = FloatSliderFillAmount.ToString();
+                MapContent.transform.Find("17/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
+                MapContent.transform.Find("17/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
+            }
+        }
+
+        if (MyConstResource.AnswerRound >= 772 && MyConstResource.AnswerRound < 862) {
+
+            for (int i = 0; i < goMap.Length - 3; i++) {
+                for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
+                    goMap[i].transform.GetChild(j).gameObject.SetActive(false);
+                    if (MyConstResource.MapLevelBoxGet == 16) {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
+                    }
+                    else {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                        Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                        Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                    }
+                }
+            }
+            if (MyConstResource.MapLevelBoxGet == 16) {
+                for (int i = 0; i < goMap.Length - 4; i++) {
+                    goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                    goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                    Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                    Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                }
+            }
+
+            Global.Pop(MapContent.transform.Find("18/Not").gameObject);
+            if (MyConstResource.AnswerRound > 772 && MyConstResource.AnswerRound <= 862) {
+                SliderFillAmount = 862 - MyConstResource.AnswerRound;
+                FloatSliderFillAmount = (float)SliderFillAmount / (float)90;
+                SliderStr = FloatSliderFillAmount.ToString();
+                MapContent.transform.Find("18/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
+                MapContent.transform.Find("18/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
+            }
+        }
+
+        if (MyConstResource.AnswerRound >= 862 && MyConstResource.AnswerRound < 957) {
+
+            for (int i = 0; i < goMap.Length - 2; i++) {
+                for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
+                    goMap[i].transform.GetChild(j).gameObject.SetActive(false);
+                    if (MyConstResource.MapLevelBoxGet == 17) {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
+                    }
+                    else {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                        Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                        Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                    }
+                }
+            }
+            if (MyConstResource.MapLevelBoxGet == 17) {
+                for (int i = 0; i < goMap.Length - 3; i++) {
+                    goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                    goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                    Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                    Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                }
+            }
+
+            Global.Pop(MapContent.transform.Find("19/Not").gameObject);
+            if (MyConstResource.AnswerRound > 862 && MyConstResource.AnswerRound <= 957) {
+                SliderFillAmount = 957 - MyConstResource.AnswerRound;
+                FloatSliderFillAmount = (float)SliderFillAmount / (float)95;
+                SliderStr = FloatSliderFillAmount.ToString();
+                MapContent.transform.Find("19/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
+                MapContent.transform.Find("19/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
+            }
+        }
+
+        if (MyConstResource.AnswerRound >= 957 && MyConstResource.AnswerRound < 1057) {
+
+            for (int i = 0; i < goMap.Length - 1; i++) {
+                for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
+                    goMap[i].transform.GetChild(j).gameObject.SetActive(false);
+                    if (MyConstResource.MapLevelBoxGet == 18) {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
+                    }
+                    else {
+                        goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                        goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                        Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                        Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                    }
+                }
+            }
+            if (MyConstResource.MapLevelBoxGet == 18) {
+                for (int i = 0; i < goMap.Length - 2; i++) {
+                    goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(true);
+                    goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(false);
+                    Global.LoadResource(goMap[i].transform.GetChild(3).Find("box").gameObject, "Load/MapNotBox");
+                    Global.Push(goMap[i].transform.GetChild(3).Find("Hint").gameObject);
+                }
+            }
+
+            Global.Pop(MapContent.transform.Find("20/Not").gameObject);
+            if (MyConstResource.AnswerRound > 957 && MyConstResource.AnswerRound <= 1057) {
+                SliderFillAmount = 1057 - MyConstResource.AnswerRound;
+                FloatSliderFillAmount = (float)SliderFillAmount / (float)100;
+                SliderStr = FloatSliderFillAmount.ToString();
+                MapContent.transform.Find("20/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
+                MapContent.transform.Find("20/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
+            }
+        }
+    }
+
+    public void ReturnViewMain() {
+        Global.Pop(transform.gameObject);
+
+        if (MyConstResource.MapLevelBoxGet >= 1 && MyConstResource.MapLevel < 20) {
+            Global.Push(SliderBox.transform.Find("BoxBG").gameObject);
+            Global.Pop(SliderBox.transform.Find("SpineBox").gameObject);
+        }
+    }
+
+    public void GetLoadBoxCoinLevel() {
+        GameObject currentEventObj = EventSystem.current.currentSelectedGameObject;
+        if (currentEventObj.transform.Find("SpineBox").gameObject.activeSelf) {
+            MyConstResource.MapLevelBoxGet++;
+            MyConstResource.WatchVideo = 13;
+            Global.Instance.GetAdv(1, 12);
+            switch (currentEventObj.transform.parent.name) {
+                case "1":
+                    MyConstResource.MapLevelCoinIndex += 1000;
+                    break;
+                case "2":
+                    MyConstResource.MapLevelCoinIndex += 1200;
+                    break;
+                case "3":
+                    MyConstResource.MapLevelCoinIndex += 1400;
+                    break;
+                case "4":
+                    MyConstResource.MapLevelCoinIndex += 1600;
+                    break;
+                case "5":
+                    MyConstResource.MapLevelCoinIndex += 1800;
+                    break;
+                case "6":
+                    MyConstResource.MapLevelCoinIndex += 2000;
+                    break;
+                case "7":
+                    MyConstResource.MapLevelCoinIndex += 2500;
+                    break;
+                case "8":
+                    MyConstResource.MapLevelCoinIndex += 3000;
+                    break;
+                case "9":
+                    MyConstResource.MapLevelCoinIndex += 3500;
+                    break;
+                case "10":
+                    MyConstResource.MapLevelCoinIndex += 4000;
+                    break;
+                case "11":
+                    MyConstResource.MapLevelCoinIndex += 4500;
+                    break;
+                case "12":
+                    MyConstResource.MapLevelCoinIndex += 5000;
+                    break;
+                case "13":
+                    MyConstResource.MapLevelCoinIndex += 5500;
+                    break;
+                case "14":
+                    MyConstResource.MapLevelCoinIndex += 6000;
+                    break;
+                case "15":
+                    MyConstResource.MapLevelCoinIndex += 6500;
+                    break;
+                case "16":
+                    MyConstResource.MapLevelCoinIndex += 7000;
+                    break;
+                case "17":
+                    MyConstResource.MapLevelCoinIndex += 7500;
+                    break;
+                case "18":
+                    MyConstResource.MapLevelCoinIndex += 8000;
+                    break;
+                case "19":
+                    MyConstResource.MapLevelCoinIndex += 8500;
+                    break;
+                case "20":
+                    MyConstResource.MapLevelCoinIndex += 10000;
+                    break;
+                default:
+                    break;
+            }
+
+            Global.Pop(currentEventObj.transform.Find("SpineBox").gameObject);
+            Global.Push(currentEventObj.transform.Find("box").gameObject);
+            Global.LoadResource(currentEventObj.transform.Find("box").gameObject, "Load/MapNotBox");
+            Global.Push(currentEventObj.transform.Find("Hint").gameObject);
+        }
+    }
+
+    // Update is called once per frame
+    void Update() {
+
+    }
+}

@@ -88,7 +88,7 @@ public class MyApprent : MonoBehaviour
 
     public IEnumerator ApprentRequest()
     {
-        string tigurl = "http://203.0.113.10:9997/user/master/index";
+        string tigurl = PortUrl.GetUrl() + "/user/master/index";
         using (UnityWebRequest www = UnityWebRequest.Get(tigurl))
         {
             www.SetRequestHeader("Cookie", MyConstResource.ServerGetCookie);
@@ -215,7 +215,7 @@ public class MyApprent : MonoBehaviour
 
     IEnumerator TimeRead(int ID)
     {
-        string url = "http://203.0.113.10:9997/user/master/redPicket/get/" + ID;
+        string url = PortUrl.GetUrl() + "/user/master/redPicket/get/" + ID;
         using (UnityWebRequest www = UnityWebRequest.Get(url))
         {
             www.SetRequestHeader("Cookie", MyConstResource.ServerGetCookie);
@@ -301,7 +301,7 @@ public class MyApprent : MonoBehaviour
             UnityEngine.Object.Destroy(Content.GetChild(i).gameObject);
         }
 
-        string tigurl = "http://203.0.113.10:9997/user/master/index";
+        string tigurl = PortUrl.GetUrl() + "/user/master/index";
         using (UnityWebRequest www = UnityWebRequest.Get(tigurl))
         {
             www.SetRequestHeader("Cookie", MyConstResource.ServerGetCookie);

@@ -13,11 +13,11 @@ public class PortUrl : MonoBehaviour
     {
         if (IsStage)
         {
-            Stage_api_url = "";
+            Stage_api_url = "http://203.0.113.10:9997";
         }
         if (IsDebug)
         {
-            Stage_api_url = "";
+            Stage_api_url = "http://127.0.0.1:9997";
         }
         return Stage_api_url;
     }

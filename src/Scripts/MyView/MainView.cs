@@ -1581,7 +1581,7 @@ public class MainView : BaseView
         });
 
         this.transform.Find("New/OneDeposit").GetComponent<Button>().onClick.AddListener(OneDepositBtn);
-        this.transform.Find("New/VideoGetCoin").GetComponent<Button>().onClick.AddListener(VideoGetCoin);
+        this.transform.Find("New/VideoGetCoin").GetComponent<Button>().onClick.AddListener(this.VideoGetCoin);
         this.transform.Find("New/GetPhone").GetComponent<Button>().onClick.AddListener(() =>
         {
             AudioClip a = Resources.Load<AudioClip>("Audio/1006");
@@ -2109,7 +2109,7 @@ public class MainView : BaseView
     {
         AudioClip a = Resources.Load<AudioClip>("Audio/1006");
         Light.GetComponent<AudioSource>().PlayOneShot(a);
-        ContextManager.Instance.Push(new TopShareCoinContext());
+        ContextManager.Instance.Push(new ProfitContent());
     }
     /// <summary>
     /// 跳转到答题界面

@@ -3,8 +3,6 @@ using UnityEngine.Networking;
 using UnityEngine.UI;
 using LitJson;
 using DG.Tweening;
-using ICSharpCode.SharpZipLib.Checksums;
-using ICSharpCode.SharpZipLib.Zip;
 using MoleMole;
 
 public class TaskContent : BaseContext

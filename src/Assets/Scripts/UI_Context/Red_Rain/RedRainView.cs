@@ -42,7 +42,7 @@ public class RedRainView : BaseView
             //播放激励视频
             MyConstResource.GetRedCoinTextIndex = CoinIndx;
             MyConstResource.AndoridVideoType = 16;
-            Global.Instance.StartVideoReward(0, MyConstResource.GetRedCoinTextIndex.ToString());
+            Global.Instance.StartVideoReward(0, MyConstResource.GetRedCoinTextIndex.ToString(), false);
 
             MoleMole.Singleton<ContextManager>.Instance.Pop();
         }));

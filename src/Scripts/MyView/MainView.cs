@@ -138,7 +138,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 10;
             FloatSliderFillAmount = (SliderFillAmount) / 12.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 22 && MyConstResource.AnswerRound <= 37)
@@ -146,7 +146,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 22;
             FloatSliderFillAmount = (SliderFillAmount) / 15.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 37 && MyConstResource.AnswerRound <= 57)
@@ -154,7 +154,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 37;
             FloatSliderFillAmount = (SliderFillAmount) / 20.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 57 && MyConstResource.AnswerRound <= 82)
@@ -162,7 +162,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 57;
             FloatSliderFillAmount = (SliderFillAmount) / 25.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 82 && MyConstResource.AnswerRound <= 112)
@@ -170,7 +170,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 82;
             FloatSliderFillAmount = (SliderFillAmount) / 30.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 112 && MyConstResource.AnswerRound <= 147)
@@ -178,7 +178,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 112;
             FloatSliderFillAmount = (SliderFillAmount) / 35.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 147 && MyConstResource.AnswerRound <= 187)
@@ -186,7 +186,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 147;
             FloatSliderFillAmount = (SliderFillAmount) / 40.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 187 && MyConstResource.AnswerRound <= 232)
@@ -194,7 +194,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 187;
             FloatSliderFillAmount = (SliderFillAmount) / 45.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 232 && MyConstResource.AnswerRound <= 282)
@@ -202,7 +202,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 232;
             FloatSliderFillAmount = (SliderFillAmount) / 50.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 282 && MyConstResource.AnswerRound <= 337)
@@ -210,7 +210,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 282;
             FloatSliderFillAmount = (SliderFillAmount) / 55.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 337 && MyConstResource.AnswerRound <= 397)
@@ -218,7 +218,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 337;
             FloatSliderFillAmount = (SliderFillAmount) / 60.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 397 && MyConstResource.AnswerRound <= 462)
@@ -226,7 +226,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 397;
             FloatSliderFillAmount = (SliderFillAmount) / 65.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 462 && MyConstResource.AnswerRound <= 532)
@@ -234,7 +234,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 462;
             FloatSliderFillAmount = (SliderFillAmount) / 70.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 532 && MyConstResource.AnswerRound <= 607)
@@ -242,7 +242,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 532;
             FloatSliderFillAmount = (SliderFillAmount) / 75.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 607 && MyConstResource.AnswerRound <= 687)
@@ -250,7 +250,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 607;
             FloatSliderFillAmount = (SliderFillAmount) / 80.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 687 && MyConstResource.AnswerRound <= 772)
@@ -258,7 +258,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 687;
             FloatSliderFillAmount = (SliderFillAmount) / 85.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 772 && MyConstResource.AnswerRound <= 862)
@@ -266,7 +266,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 772;
             FloatSliderFillAmount = (SliderFillAmount) / 90.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 862 && MyConstResource.AnswerRound <= 957)
@@ -274,7 +274,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 862;
             FloatSliderFillAmount = (SliderFillAmount) / 95.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 957 && MyConstResource.AnswerRound <= 1057)
@@ -282,7 +282,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 957;
             FloatSliderFillAmount = (SliderFillAmount) / 100.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound >= 10 && MyConstResource.AnswerRound < 22 && MyConstResource.MapLevelBoxGet == 0)
@@ -930,7 +930,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 10;
             FloatSliderFillAmount = (SliderFillAmount) / 12.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 22 && MyConstResource.AnswerRound <= 37)
@@ -938,7 +938,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 22;
             FloatSliderFillAmount = (SliderFillAmount) / 15.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 37 && MyConstResource.AnswerRound <= 57)
@@ -946,7 +946,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 37;
             FloatSliderFillAmount = (SliderFillAmount) / 20.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 57 && MyConstResource.AnswerRound <= 82)
@@ -954,7 +954,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 57;
             FloatSliderFillAmount = (SliderFillAmount) / 25.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 82 && MyConstResource.AnswerRound <= 112)
@@ -962,7 +962,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 82;
             FloatSliderFillAmount = (SliderFillAmount) / 30.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 112 && MyConstResource.AnswerRound <= 147)
@@ -970,7 +970,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 112;
             FloatSliderFillAmount = (SliderFillAmount) / 35.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 147 && MyConstResource.AnswerRound <= 187)
@@ -978,7 +978,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 147;
             FloatSliderFillAmount = (SliderFillAmount) / 40.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 187 && MyConstResource.AnswerRound <= 232)
@@ -986,7 +986,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 187;
             FloatSliderFillAmount = (SliderFillAmount) / 45.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 232 && MyConstResource.AnswerRound <= 282)
@@ -994,7 +994,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 232;
             FloatSliderFillAmount = (SliderFillAmount) / 50.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 282 && MyConstResource.AnswerRound <= 337)
@@ -1002,7 +1002,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 282;
             FloatSliderFillAmount = (SliderFillAmount) / 55.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 337 && MyConstResource.AnswerRound <= 397)
@@ -1010,7 +1010,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 337;
             FloatSliderFillAmount = (SliderFillAmount) / 60.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 397 && MyConstResource.AnswerRound <= 462)
@@ -1018,7 +1018,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 397;
             FloatSliderFillAmount = (SliderFillAmount) / 65.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 462 && MyConstResource.AnswerRound <= 532)
@@ -1026,7 +1026,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 462;
             FloatSliderFillAmount = (SliderFillAmount) / 70.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 532 && MyConstResource.AnswerRound <= 607)
@@ -1034,7 +1034,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 532;
             FloatSliderFillAmount = (SliderFillAmount) / 75.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 607 && MyConstResource.AnswerRound <= 687)
@@ -1042,7 +1042,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 607;
             FloatSliderFillAmount = (SliderFillAmount) / 80.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 687 && MyConstResource.AnswerRound <= 772)
@@ -1050,7 +1050,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 687;
             FloatSliderFillAmount = (SliderFillAmount) / 85.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 772 && MyConstResource.AnswerRound <= 862)
@@ -1058,7 +1058,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 772;
             FloatSliderFillAmount = (SliderFillAmount) / 90.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 862 && MyConstResource.AnswerRound <= 957)
@@ -1066,7 +1066,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 862;
             FloatSliderFillAmount = (SliderFillAmount) / 95.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound > 957 && MyConstResource.AnswerRound <= 1057)
@@ -1074,7 +1074,7 @@ public class MainView : BaseView
             SliderFillAmount = MyConstResource.AnswerRound - 957;
             FloatSliderFillAmount = (SliderFillAmount) / 100.0f;
             SliderStr = FloatSliderFillAmount.ToString();
-            slider.fillAmount = float.Parse(SliderStr.Substring(0, 4));
+            slider.fillAmount = float.Parse(SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)));
             SliderBox.transform.Find("SliderImage/Text").GetComponent<Text>().text = slider.fillAmount * 100 + "%";
         }
         if (MyConstResource.AnswerRound >= 10 && MyConstResource.AnswerRound < 22 && MyConstResource.MapLevelBoxGet == 0)

@@ -92,6 +92,9 @@ namespace UnityEngine
             return default(T);
         }
 
+        /// <summary>The components the object carries; unlike GetComponent, adds none.</summary>
+        public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
+
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
         public Component AddComponent(Type type)

@@ -166,7 +166,7 @@ namespace UnityEngine
 
         static void Write(string line)
         {
-            Host.Logs.Add(line);
+            lock (Host.Logs) Host.Logs.Add(line);   // scripts' threads (the socket client) log too
             Console.WriteLine(line);
         }
     }

@@ -1,0 +1,70 @@
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+public class ClientTests : GameTest
+{
+    static Client NewClient()
+    {
+        return new GameObject("Client").AddComponent<Client>();
+    }
+
+    static void FramesUntil(System.Func<bool> done)
+    {
+        for (int i = 0; i < 300 && !done(); i++)
+        {
+            Thread.Sleep(10);
+            Host.Frame();
+        }
+    }
+
+    [Fact]
+    public void ConnectsReceivesSendsAndCloses()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            bool connected = false, failed = false;
+            Client client = NewClient();
+            client.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port, () => connected = true, () => failed = true);
+            using TcpClient server = listener.AcceptTcpClient();
+            SpinWait.SpinUntil(() => connected, 3000);
+            Assert.True(connected && !failed && client.isConnect());
+
+            byte[] message = Encoding.UTF8.GetBytes("{\"msgType\":\"0001\"}");
+            server.GetStream().Write(message, 0, message.Length);
+            FramesUntil(() => Host.Logs.Contains("接收到MsgType为0"));
+            Assert.Contains("接收到MsgType为0", Host.Logs);
+
+            client.AddDataS("hello");
+            Host.Frame();
+            byte[] buffer = new byte[16];
+            server.GetStream().ReadTimeout = 3000;
+            Assert.Equal("hello", Encoding.UTF8.GetString(buffer, 0, server.GetStream().Read(buffer, 0, buffer.Length)));
+
+            client.Closed();
+            Assert.False(client.isConnect());
+        }
+        finally { listener.Stop(); }
+    }
+
+    [Fact]
+    public void ConnectingToAClosedPortCallsTheFailure()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+
+        bool connected = false, failed = false;
+        NewClient().Connect("127.0.0.1", port, () => connected = true, () => failed = true);
+        SpinWait.SpinUntil(() => failed, 4000);
+        Assert.True(failed);
+        Assert.False(connected);
+    }
+}

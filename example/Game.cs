@@ -23,6 +23,7 @@ public static class Game
         Host.RegisterPrefab("View/TaskView", Prefabs.TaskView);
         Host.RegisterPrefab("View/RedRainView", Prefabs.RedRainView);
         Host.RegisterPrefab("View/ProfitView", Prefabs.ProfitView);
+        Host.Physics += Prefabs.WheelPhysics;
     }
 
     /// <summary>Starts the game as the player does: the first scene.</summary>

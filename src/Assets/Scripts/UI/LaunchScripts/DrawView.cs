@@ -244,6 +244,7 @@ public class DrawView : MoleMole.BaseView
                 RotateIndex = UnityEngine.Random.Range(12, 15);
                 timer = 0f;
                 IsRotate = true;
+                MyConstResource.IsDrawIndexTime = 0;
                 DrawProBabiby = UnityEngine.Random.Range(1, 101);
                 EnterBtn.enabled = false;
                 foreach (var item in BoxList)

@@ -19,10 +19,14 @@ namespace UnityEngine
             return Load<TextAsset>(path) ?? Load<Sprite>(path) ?? Load<AudioClip>(path) ?? (Object)Load<GameObject>(path);
         }
 
+        // Unity gives the same asset for the same file each time it is loaded.
+        static readonly Dictionary<(string, Type), Object> loaded = new Dictionary<(string, Type), Object>();
+
         public static T Load<T>(string path) where T : Object
         {
             string file = Path.Combine(Folder, path);
             string name = Path.GetFileName(path);
+            if (loaded.TryGetValue((file, typeof(T)), out Object cached)) return (T)cached;
             object asset = null;
             if (typeof(T) == typeof(TextAsset))
             {
@@ -44,6 +48,7 @@ namespace UnityEngine
                 else if (File.Exists(file + ".prefab"))
                     asset = new GameObject(name, false) { prefabBuilder = () => new GameObject(name) };
             }
+            if (asset != null && typeof(T) != typeof(GameObject)) loaded[(file, typeof(T))] = (Object)asset;
             return (T)asset;
         }
 
@@ -52,7 +57,7 @@ namespace UnityEngine
             string folder = Path.Combine(Folder, path);
             if (typeof(T) != typeof(Sprite) || !Directory.Exists(folder)) return new T[0];
             return Directory.GetFiles(folder, "*.png").OrderBy(f => Path.GetFileName(f), StringComparer.Ordinal)
-                .Select(f => (T)(object)LoadSprite(f)).ToArray();
+                .Select(f => Load<T>(Path.Combine(path, Path.GetFileNameWithoutExtension(f)))).ToArray();
         }
 
         static Sprite LoadSprite(string file)

@@ -245,6 +245,7 @@ public class DrawView : MoleMole.BaseView
                 timer = 0f;
                 IsRotate = true;
                 MyConstResource.IsDrawIndexTime = 0;
+                Global.Pop(Point.gameObject);
                 DrawProBabiby = UnityEngine.Random.Range(1, 101);
                 EnterBtn.enabled = false;
                 foreach (var item in BoxList)

@@ -7,7 +7,6 @@ using Xunit;
 
 public class ChallengeAndHowTests : GameTest
 {
-    static string SpriteOf(string path) { return Find(path).GetComponents<Image>().Single().sprite?.name; }
 
     [Fact]
     public void ARightAnswerMovesTheChallengeOnAndAWrongOneFailsIt()

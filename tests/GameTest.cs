@@ -58,6 +58,8 @@ public abstract class GameTest : IDisposable
 
     protected static string TextOf(string path) { return Find(path).GetComponents<Text>().Single().text; }
 
+    protected static string SpriteOf(string path) { return Find(path).GetComponents<Image>().Single().sprite?.name; }
+
     protected static void Tap(string path) { Assert.True(Host.Tap(Find(path).GetComponent<Button>()), "can't tap " + path); Host.Frame(); }
 
     /// <summary>The view on screen: the canvas's last child.</summary>

@@ -7,7 +7,6 @@ public class MapAndSkinTests : GameTest
 {
     const string M = "Canvas/MainView/";
 
-    static string SpriteOf(string path) { return Find(path).GetComponents<Image>().Single().sprite?.name; }
 
     [Fact]
     public void LevelBoxIsClaimedOnceForTheAdAndTheLevelCoins()

@@ -7,7 +7,6 @@ public class PhoneDrawTests : GameTest
 {
     const string D = "Canvas/MainView/DrawPhoneView/Viewport/Content/DrawPhone/";
 
-    static string SpriteOf(string path) { return Find(path).GetComponents<Image>().Single().sprite?.name; }
     static float ValueOf(string path) { return Find(path).GetComponents<Slider>().Single().value; }
 
     // The roll is seeded just before the draw so that each kind of prize is drawn and claimed once.

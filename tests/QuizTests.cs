@@ -10,7 +10,6 @@ public class QuizTests : GameTest
     const string V = "Canvas/AnswerView/";
     static readonly string[] Buttons = { V + "Content/A", V + "Content/B", V + "Content/C", V + "Content/D" };
 
-    static string SpriteOf(string path) { return Find(path).GetComponents<Image>().Single().sprite?.name; }
     static string Right() { return Buttons.Single(b => TextOf(b + "/Text") == TextOf(V + "CorrentAnswer")); }
     static string[] Wrong() { return Buttons.Where(b => b != Right()).ToArray(); }
 

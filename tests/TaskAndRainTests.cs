@@ -5,7 +5,6 @@ using Xunit;
 
 public class TaskAndRainTests : GameTest
 {
-    static string SpriteOf(string path) { return Find(path).GetComponent<Image>().sprite.name; }
 
     [Fact]
     public void ClaimingAFinishedTaskPaysItOnceAndMarksItDone()

@@ -14,7 +14,6 @@ public class ChallengeAndHowTests : GameTest
         const string V = "Canvas/EndAnswerView/";
         string[] buttons = "ABCD".Select(c => V + "Content/" + c).ToArray();
         LogIn();
-        Host.Wait(2f);
         Tap("Canvas/MainView/Content/SnatchBtn");
         Assert.Equal("EndAnswerView", TopView());
         Assert.Equal("1/10", TextOf(V + "Title"));
@@ -40,7 +39,6 @@ public class ChallengeAndHowTests : GameTest
     {
         string how = view + "HowView/";
         LogIn();
-        Host.Wait(2f);
         Tap(open);
         Tap(view + "HowBtn");
         Assert.True(Find(view + "HowView").activeSelf);

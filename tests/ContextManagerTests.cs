@@ -7,7 +7,6 @@ public class ContextManagerTests : GameTest
     public void PushShowsTheNewViewPopGoesBackAndEachViewIsMadeOnce()
     {
         LogIn();
-        Host.Wait(2f);
         Transform canvas = Find("Canvas").transform;
         Assert.Equal("MainView", TopView());
         Assert.Equal(1, canvas.childCount);

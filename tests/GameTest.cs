@@ -39,14 +39,15 @@ public abstract class GameTest : IDisposable
         type.TypeInitializer?.Invoke(null, null);
     }
 
-    /// <summary>Logs in as the Android activity would and runs the loading bar into the main scene.</summary>
+    /// <summary>Logs in as the Android activity would, runs the loading bar into the main scene and lets the main
+    /// screen's start finish (its sign-in check comes a second after Start).</summary>
     protected void LogIn(string loginTime = "2026-12-10 16:20:00", int coins = 1200)
     {
         Host.LoadScene("LobbyScene");
         Host.Frame();
         Host.Send("LoadView", "deviceIdCallBack", "device-1");
         Host.Send("LoadView", "loginCallBack", "{\"loginTime\":\"" + loginTime + "\",\"userAmount\":" + coins + ",\"user\":{\"id\":123456}}");
-        Host.Wait(4f);
+        Host.Wait(6f);
     }
 
     protected static GameObject Find(string path)

@@ -11,7 +11,6 @@ public class MainScreenTests : GameTest
     public void FirstStartShowsThePopupsAndEnergyGrowsEvery240s()
     {
         LogIn(coins: 1200);
-        Host.Wait(2f);
         Assert.True(Find(M + "OneLoginGetCoinView").activeSelf);
         Assert.True(Find(M + "SignView").activeSelf);
         Assert.Equal("5/10", TextOf(M + "EnergyText"));
@@ -33,7 +32,6 @@ public class MainScreenTests : GameTest
         PlayerPrefs.SetInt("CurrentHintIndex", 2);
         PlayerPrefs.SetInt("CurrentSignNumber", 1);
         LogIn();
-        Host.Wait(2f);
         Assert.Equal((3, 1, 10, 2, 1), (MyConstResource.Energy, MyConstResource.MapLevel, MyConstResource.AnswerRound,
                                          MyConstResource.HintIndex, MyConstResource.SignNumber));
         Assert.Equal("3/10", TextOf(M + "EnergyText"));
@@ -54,7 +52,6 @@ public class MainScreenTests : GameTest
     {
         PlayerPrefs.SetInt("CurrentAnswerRound", round);
         LogIn();
-        Host.Wait(2f);
         Assert.Equal(fill, Find(M + "slider").GetComponents<Image>().Single().fillAmount);
         Assert.Equal(label, TextOf(M + "SliderBox/SliderImage/Text"));
 
@@ -72,7 +69,6 @@ public class MainScreenTests : GameTest
         PlayerPrefs.SetInt("OneSaveTreeGetChichout", 1);
         PlayerPrefs.SetInt("FourSaveTreeGetChichout", 1);
         LogIn();
-        Host.Wait(2f);
         Assert.Equal(1, Find(M + "Tree").transform.childCount);
         int coins = MyConstResource.UserCoin, energy = MyConstResource.Energy;
 

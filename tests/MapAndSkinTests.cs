@@ -15,7 +15,6 @@ public class MapAndSkinTests : GameTest
         PlayerPrefs.SetInt("CurrentAnswerRound", 10);
         PlayerPrefs.SetInt("MapLevelBoxGet", 0);
         LogIn();
-        Host.Wait(2f);
         const string Box = M + "MapView/MapContent/1/Box";
         Tap(M + "SliderBox/SpineBox");
         Assert.True(Find(Box + "/SpineBox").activeSelf);
@@ -46,7 +45,6 @@ public class MapAndSkinTests : GameTest
     {
         PlayerPrefs.SetInt("CurrentLevel", 1);
         LogIn();
-        Host.Wait(2f);
         const string P = M + "PeopleSkinView/";
         Tap(M + "People");
         Assert.True(Find(P + "PeopleSkin1/People").activeSelf);

@@ -18,7 +18,6 @@ public class PhoneDrawTests : GameTest
     {
         PlayerPrefs.SetInt("GetPhoneDrawIndex", 1);
         LogIn();
-        Host.Wait(2f);
         Tap("Canvas/MainView/New/GetPhone");
         Assert.Equal("抽奖次数*1", TextOf(D + "DrawBtn/Text"));
 

@@ -24,7 +24,6 @@ public class ProfitTests : GameTest
         MyConstResource.PrenticeList = apprentices;
         MyConstResource.AllPrenictadvNumOfTodayIndex = apprenticeAds;
         LogIn();
-        Host.Wait(2f);
         Tap("Canvas/MainView/ProfitRed");
     }
 
@@ -82,7 +81,6 @@ public class ProfitTests : GameTest
         PortUrl.IsDebug = PortUrl.IsStage = false;
         PortUrl.Stage_api_url = "http://127.0.0.1:" + port;
         LogIn();
-        Host.Wait(2f);
         Tap("Canvas/MainView/ProfitRed");
         Tap(Share + "InviteBtn");
         Host.Wait(0.2f);

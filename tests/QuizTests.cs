@@ -25,7 +25,6 @@ public class QuizTests : GameTest
     public void PlaySpineSpendsEnergyOnAQuestionThatIsMarkedAndHinted()
     {
         LogIn();
-        Host.Wait(2f);
         int energy = MyConstResource.Energy;
         Tap("Canvas/MainView/PlaySpine");
         Assert.Equal(energy - 1, MyConstResource.Energy);
@@ -71,7 +70,6 @@ public class QuizTests : GameTest
         PlayerPrefs.SetInt("WheifCurrentTimeSky", 1);   // a later start: no free hints
         PlayerPrefs.SetInt("Energy", 1);
         LogIn();
-        Host.Wait(2f);
         Tap("Canvas/MainView/PlaySpine");
         Assert.Equal(0, MyConstResource.HintIndex);
         Tap(V + "Hint/hintBtn");
@@ -94,7 +92,6 @@ public class QuizTests : GameTest
     {
         PlayerPrefs.SetInt("CurrentAnswerRound", 9);
         LogIn();
-        Host.Wait(2f);
         Tap("Canvas/MainView/PlaySpine");
         for (int i = 1; i < 10; i++)
         {

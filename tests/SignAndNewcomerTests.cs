@@ -12,7 +12,6 @@ public class SignAndNewcomerTests : GameTest
     public void FirstDaySignInAsksForTheDayOneVideoAndHides()
     {
         LogIn();
-        Host.Wait(2f);
         Assert.Equal("领取", TextOf(M + "SignView/EnterBtn/Text"));
         Tap(M + "SignView/EnterBtn");
         Assert.Equal("showStreamAdDialog(0, 1000, false)", Host.AndroidCalls[^1]);
@@ -34,7 +33,6 @@ public class SignAndNewcomerTests : GameTest
         PlayerPrefs.SetInt("CurrentLevel", 2);
         PlayerPrefs.SetInt("WatchVideoTime", 5);
         LogIn();
-        Host.Wait(2f);
         const string W = M + "NewPeopleWell/";
         Tap(M + "New/NewPeopleWeflme");
         Assert.Equal("getValidUser()", Host.AndroidCalls[^1]);

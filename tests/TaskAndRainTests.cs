@@ -11,7 +11,6 @@ public class TaskAndRainTests : GameTest
     {
         PlayerPrefs.SetInt("AnswerOneIndex", 1);   // saved progress: a quiz answered today
         LogIn();
-        Host.Wait(2f);
         int coins = MyConstResource.UserCoin;
         Tap("Canvas/MainView/Content/TaskBtn");
         Host.Wait(0.5f);
@@ -42,7 +41,6 @@ public class TaskAndRainTests : GameTest
     public void RedRainDropsPacketsCountsTheTappedOnesAndAsksForTheVideoAtTheEnd()
     {
         LogIn();
-        Host.Wait(2f);
         Tap("Canvas/MainView/Content/RedRainBtn");
         Assert.Equal("showAd(1, 11)", Host.AndroidCalls[^1]);
         Host.Send("Main Camera", "rewardAdCallBack", "1");

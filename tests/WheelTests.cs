@@ -12,7 +12,6 @@ public class WheelTests : GameTest
     public void SpinStopsOnItsPrizeThenTheChestOpensAndNoDrawsAskForAnAd()
     {
         LogIn();
-        Host.Wait(2f);
         Assert.Equal(3, MyConstResource.DrawIndexTime);
         Tap("Canvas/MainView/Content/DrawBtn");
         Host.Wait(0.5f);

@@ -64,7 +64,9 @@ namespace UnityEngine
         {
             Texture2D texture = new Texture2D(0, 0);
             texture.LoadImage(File.ReadAllBytes(file));
-            return Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f), 100, Path.GetFileNameWithoutExtension(file));
+            Sprite sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f), 100);
+            sprite.name = Path.GetFileNameWithoutExtension(file);
+            return sprite;
         }
     }
 
@@ -93,17 +95,11 @@ namespace UnityEngine
 
     public class Sprite : Object
     {
-        public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
 
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
         {
-            return Create(texture, rect, pivot, pixelsPerUnit, "");
-        }
-
-        internal static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit, string name)
-        {
-            return new Sprite { texture = texture, rect = rect, name = name };
+            return new Sprite { rect = rect, name = "" };
         }
     }
 
@@ -154,13 +150,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value) { Set(key, value); }
         public static void SetFloat(string key, float value) { Set(key, value); }
         public static void SetString(string key, string value) { Set(key, value); }
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
-
-        public static void DeleteAll()
-        {
-            values = new Dictionary<string, JsonElement>();
-            if (File.Exists(path)) File.Delete(path);
-        }
     }
 
     public static class Debug

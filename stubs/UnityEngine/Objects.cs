@@ -137,7 +137,7 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value = null) { gameObject.SendMessage(methodName, value); }
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal readonly List<Transform> children = new List<Transform>();
         Transform parentTransform;
@@ -184,14 +184,11 @@ namespace UnityEngine
         }
 
         public void SetAsLastSibling() { if (parentTransform != null) { parentTransform.children.Remove(this); parentTransform.children.Add(this); } }
-        public int GetSiblingIndex() { return parentTransform == null ? 0 : parentTransform.children.IndexOf(this); }
 
         public void Rotate(Vector3 eulers)
         {
             localEulerAngles = new Vector3((localEulerAngles.x + eulers.x) % 360f, (localEulerAngles.y + eulers.y) % 360f, (localEulerAngles.z + eulers.z) % 360f);
         }
-
-        public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
     }
 
     public class RectTransform : Transform

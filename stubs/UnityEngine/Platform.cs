@@ -9,7 +9,6 @@ namespace UnityEngine
 {
     public class AudioSource : Behaviour
     {
-        public AudioClip clip;
         /// <summary>Plays nothing aloud; playing a missing (null) clip does nothing, as in Unity.</summary>
         public void PlayOneShot(AudioClip clip) { }
     }
@@ -59,7 +58,6 @@ namespace UnityEngine
         public WWW(string url) { request = Networking.UnityWebRequest.Fetch(url, null); }
         public override bool keepWaiting { get { request.Wait(); return false; } }
         public byte[] bytes { get { return request.Result.body ?? new byte[0]; } }
-        public string error { get { return request.Result.error; } }
     }
 }
 

@@ -18,6 +18,7 @@ public static partial class Prefabs
             Add<Collider>(t, "Turntable/" + WheelSegments[i]);
             view.DrawWard[i] = At(t, "Turntable/" + WheelSegments[i] + "/Text").GetComponent<Text>();
         }
+        Hidden(t, "GetView");   // DrawView only closes it
         GameObject point = Hidden(t, "Turntable/Poinet/Point");
         point.AddComponent<global::Point>();
         view.Point = (RectTransform)point.transform;

@@ -6,6 +6,8 @@ public static partial class Prefabs
 {
     public static GameObject RedRainView()
     {
-        return Root<global::RedRainView>("RedRainView").gameObject;
+        global::RedRainView view = Root<global::RedRainView>("RedRainView");
+        Hidden(view.transform, "GetCoinView");   // RedRainView only closes it
+        return view.gameObject;
     }
 }

@@ -17,6 +17,7 @@ public class MainScreenTests : GameTest
         Assert.Equal("1200", TextOf(M + "CoinText"));
         Assert.Equal(3, MyConstResource.HintIndex);
         Assert.Equal(3, MyConstResource.DrawIndexTime);
+        Assert.False(Host.Tap(Find(M + "House").GetComponent<Button>()), "the house opens below level 1");
         Host.Wait(230f);
         Assert.Equal("5/10", TextOf(M + "EnergyText"));
         Host.Wait(10f);

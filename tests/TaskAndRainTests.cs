@@ -46,6 +46,7 @@ public class TaskAndRainTests : GameTest
         Host.Send("Main Camera", "rewardAdCallBack", "1");
         Host.Frame();
         Assert.Equal("RedRainView", TopView());
+        Assert.False(Find("Canvas/RedRainView/GetCoinView").activeSelf);
         float start = Time.time;
 
         Host.Wait(0.5f);

@@ -16,6 +16,7 @@ public class WheelTests : GameTest
         Tap("Canvas/MainView/Content/DrawBtn");
         Host.Wait(0.5f);
         Assert.Equal("DrawView", TopView());
+        Assert.False(Find(Draw + "GetView").activeSelf);
         Slider slider = Find(Draw + "BoxList/Slider").GetComponent<Slider>();
 
         string[] videos = { "showStreamAdDialog(0, 1000, false)", "showStreamAdDialog(0, 200, false)", "showStreamAdDialog(0, 500, false)",

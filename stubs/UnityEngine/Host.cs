@@ -120,10 +120,12 @@ namespace UnityEngine
             return t?.gameObject;
         }
 
-        /// <summary>A player's tap: nothing happens on an inactive, disabled or not interactable button.</summary>
+        /// <summary>A player's tap: nothing happens on an inactive, disabled or not interactable button, nor on one
+        /// whose own Image is disabled (the UI raycaster hits only enabled graphics).</summary>
         public static bool Tap(Button button)
         {
-            if (button == null || !button.isActiveAndEnabled || !button.interactable) return false;
+            if (button == null || !button.isActiveAndEnabled || !button.interactable
+                || button.gameObject.GetComponents<Image>().Any(i => !i.enabled)) return false;
             EventSystem.current.currentSelectedGameObject = button.gameObject;
             button.onClick.Invoke();
             return true;

@@ -58,6 +58,16 @@ public class CameraLoadTests : GameTest
         Ad("videoPickTypeCallBack", "1");
         Assert.Equal(energy + 6, MyConstResource.Energy);
         Assert.Equal(coins + 1230, MyConstResource.UserCoin);
+
+        // The wheel's third prize and the second sign-in day: the balance gets what was shown and uploaded.
+        MyConstResource.AndoridVideoType = 5;
+        Ad("videoPickTypeCallBack", "0");
+        Assert.Equal(coins + 11230, MyConstResource.UserCoin);
+        Assert.Equal("upGold(10000, 7, 抽奖奖励)", Host.AndroidCalls[^1]);
+        MyConstResource.AndoridVideoType = 10;
+        Ad("videoPickTypeCallBack", "0");
+        Assert.Equal(coins + 21230, MyConstResource.UserCoin);
+        Assert.Equal("upGold(10000, 2, 签到第2天)", Host.AndroidCalls[^1]);
     }
 
     [Fact]

@@ -39,6 +39,8 @@ public class PhoneDrawTests : GameTest
         Assert.True(Find(D + "GetAward").activeSelf);
         Assert.Equal(prize, SpriteOf(D + "GetAward/BG/Award"));
         Assert.Equal(amount ?? TextOf(D + "DrawAward4/Prize/Text"), TextOf(D + "GetAward/BG/Award/Text"));
+        string lit = Enumerable.Range(1, 8).Select(i => D + "DrawAward" + i).Single(p => SpriteOf(p) == "转盘1");
+        Assert.Equal(TextOf(lit + "/Prize/Text"), TextOf(D + "GetAward/BG/Award/Text"));   // the prize the wheel stopped on
         int n = int.Parse(TextOf(D + "GetAward/BG/Award/Text"));
         float phone = ValueOf(D + "Phoneslider"), red = ValueOf(D + "Slider");
         int coins = MyConstResource.UserCoin;
@@ -58,5 +60,21 @@ public class PhoneDrawTests : GameTest
         Tap(D + "DrawBtn");
         Assert.True(Find("Canvas/MainView/DrawPhoneView/Hint").activeSelf);
         Assert.Equal(calls, Host.AndroidCalls.Count);
+    }
+
+    [Fact]
+    public void SavedFragmentsFillTheBarOnceEachTimeItOpens()
+    {
+        PlayerPrefs.SetFloat("PhoneDebris", 3);
+        LogIn();
+        for (int open = 1; open <= 2; open++)
+        {
+            Tap("Canvas/MainView/New/GetPhone");
+            Host.Wait(1.1f);
+            Assert.Equal(3f, ValueOf(D + "Phoneslider"));
+            Tap(D + "Return");
+        }
+        Host.Pause(true);
+        Assert.Equal(3f, PlayerPrefs.GetFloat("PhoneDebris"));
     }
 }

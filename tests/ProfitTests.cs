@@ -98,6 +98,7 @@ public class ProfitTests : GameTest
             Assert.Equal("300", TextOf(Apprent + "Prentice"));            // apprentices' ads today: 3 + 2 + 1, 50 each
             Assert.Equal("￥1550", TextOf(Apprent + "AccumuPrentice"));   // all their ads: 20 + 10 + 1
             Assert.Equal("￥3130", TextOf(Apprent + "AccumuEarnings"));   // + their rewards 1000 + 500 (+ null) + disciple's 8 ads x 10
+            Assert.Equal("40", TextOf(Apprent + "Disciple"));              // the disciple's 4 ads today, 10 each
             Assert.Equal(3, Find(Apprent + "MyApprentView/Content").transform.childCount);
             Assert.Equal(1200 + 3000, MyConstResource.UserCoin);   // logged in with 1200
             Assert.Contains("upGold(30000, 20, 累计收徒奖励)", Host.AndroidCalls);

@@ -26,6 +26,24 @@ public class SignAndNewcomerTests : GameTest
         Assert.Equal("upGold(1000, 2, 签到第1天)", Host.AndroidCalls[^1]);
     }
 
+    // After a full week the next day's sign-in is day one again; so is a count past seven, whatever the day.
+    [Theory]
+    [InlineData(7, true)]
+    [InlineData(8, false)]
+    public void AfterAFullWeekSigningStartsAgainAtDayOne(int signed, bool newDay)
+    {
+        PlayerPrefs.SetInt("CurrentSignNumber", signed);
+        PlayerPrefs.SetString("UpDateTime", "2000/1/1");   // last played long ago
+        System.DateTime now = System.DateTime.Now;
+        if (newDay) LogIn(now.Year + "-" + now.Month + "-" + now.Day + " 12:00:00");   // the server's day is today's
+        else LogIn();
+        Assert.DoesNotContain(Host.Logs, l => l?.StartsWith("Error:") == true);
+        Assert.Equal("待领取", TextOf(M + "SignView/SignTime1/Title"));
+        Tap(M + "SignView/EnterBtn");
+        Assert.Equal(1, MyConstResource.SignNumber);
+        Assert.Equal("showStreamAdDialog(0, 1000, false)", Host.AndroidCalls[^1]);
+    }
+
     [Fact]
     public void NewcomerPlanAddsTheDaysFinishedTasksOnce()
     {

@@ -54,6 +54,7 @@ public class TaskAndRainTests : GameTest
         Assert.Equal(1, packets.childCount);
         Assert.Equal("Red", packets.GetChild(0).tag);
         Tap("Canvas/RedRainView/RedContent/Red(Clone)");
+        Assert.False(Host.Tap(Find("Canvas/RedRainView/RedContent/Red(Clone)").GetComponent<Button>()));   // a packet pays once
         Host.Wait(0.6f);
         int coin = int.Parse(TextOf("Canvas/RedRainView/Coin"));
         Assert.InRange(coin, 10, 49);

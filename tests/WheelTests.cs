@@ -19,9 +19,9 @@ public class WheelTests : GameTest
         Assert.False(Find(Draw + "GetView").activeSelf);
         Slider slider = Find(Draw + "BoxList/Slider").GetComponent<Slider>();
 
-        string[] videos = { "showStreamAdDialog(0, 1000, false)", "showStreamAdDialog(0, 200, false)", "showStreamAdDialog(0, 500, false)",
+        string[] videos = { "showStreamAdDialog(0, 100, false)", "showStreamAdDialog(0, 200, false)", "showStreamAdDialog(0, 500, false)",
                             "showStreamAdDialog(0, 1000, false)", "showStreamAdDialog(1, 1, false)", "showStreamAdDialog(1, 3, false)" };
-        UnityEngine.Random.InitState(10);   // the first two spins roll the same prize
+        UnityEngine.Random.InitState(8);   // the first two spins roll the same prize, the smallest coins
         for (int spin = 1; spin <= 3; spin++)
         {
             Tap(Draw + "Enter");

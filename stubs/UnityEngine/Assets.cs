@@ -150,6 +150,8 @@ namespace UnityEngine
         public static void SetInt(string key, int value) { Set(key, value); }
         public static void SetFloat(string key, float value) { Set(key, value); }
         public static void SetString(string key, string value) { Set(key, value); }
+        /// <summary>Nothing left to write: each Set has already written the file.</summary>
+        public static void Save() { }
     }
 
     public static class Debug

@@ -135,9 +135,9 @@ public class MyApprent : MonoBehaviour
                 AccumuInviteEarining.text = "￥" + InviteTextIndex.ToString();
                 for (int i = 0; i < jsonData["data"]["discipleList"].Count; i++)
                 {
-                    MyConstResource.PrenictadvNumOfTodayIndex += int.Parse(jsonData["data"]["discipleList"][i]["advNumOfToday"].ToString());
+                    MyConstResource.GrandadvNumOfTodayIndex += int.Parse(jsonData["data"]["discipleList"][i]["advNumOfToday"].ToString());
                     MyConstResource.AllGranddvNumOfTodayIndex += int.Parse(jsonData["data"]["discipleList"][i]["advNumAll"].ToString());
-                    Disciple.text = (MyConstResource.PrenictadvNumOfTodayIndex * 10).ToString();
+                    Disciple.text = (MyConstResource.GrandadvNumOfTodayIndex * 10).ToString();
                     AccumuDisciple.text = "￥" + (MyConstResource.AllGranddvNumOfTodayIndex * 10).ToString();
                 }
 
@@ -232,7 +232,7 @@ public class MyApprent : MonoBehaviour
                 Debug.Log(www.error);
                 Debug.Log(www.downloadHandler.text);
                 JsonData jsonData = JsonMapper.ToObject(www.downloadHandler.text);
-                string data = jsonData["data"].ToString();
+                JsonData data = jsonData["data"];
                 if (data != null)
                 {
                     switch (ID)
@@ -274,7 +274,7 @@ public class MyApprent : MonoBehaviour
             TwoBtn.GetComponent<Image>().color = new Color32(255, 255, 255, 0);
             Global.Push(ApprentCoinView.gameObject);
             Global.Pop(MyApprentView.gameObject);
-           Global.LoadTextRGBColor(OneText.gameObject, "#FFFFF", OneText.GetComponent<Text>());
+           Global.LoadTextRGBColor(OneText.gameObject, "#FFFFFF", OneText.GetComponent<Text>());
             Global.LoadTextRGBColor(TwoText.gameObject, "#a16012", TwoText.GetComponent<Text>());
 
         }
@@ -287,7 +287,7 @@ public class MyApprent : MonoBehaviour
             OneBtn.GetComponent<Image>().color = new Color32(255, 255, 255, 0);
             Global.Pop(ApprentCoinView.gameObject);
             Global.Push(MyApprentView.gameObject);
-            Global.LoadTextRGBColor(TwoText.gameObject, "#FFFFF", TwoText.GetComponent<Text>());
+            Global.LoadTextRGBColor(TwoText.gameObject, "#FFFFFF", TwoText.GetComponent<Text>());
             Global.LoadTextRGBColor(OneText.gameObject, "#a16012", OneText.GetComponent<Text>());
 
         }

@@ -286,19 +286,19 @@ public class CameraLoad : MonoBehaviour
                     Global.Instance.UpLoadingCoin(200, 4, "夺宝奖励");
                     break;
                 case 3:
-                    MyConstResource.UserCoin += 1000;
+                    MyConstResource.UserCoin += 2000;
                     Global.Instance.UpLoadingCoin(200, 7, "抽奖奖励");
                     break;
                 case 4:
-                    MyConstResource.UserCoin += 2000;
+                    MyConstResource.UserCoin += 4000;
                     Global.Instance.UpLoadingCoin(400, 7, "抽奖奖励");
                     break;
                 case 5:
-                    MyConstResource.UserCoin += 1000;
+                    MyConstResource.UserCoin += 10000;
                     Global.Instance.UpLoadingCoin(1000, 7, "抽奖奖励");
                     break;
                 case 6:
-                    MyConstResource.UserCoin += 2000;
+                    MyConstResource.UserCoin += 20000;
                     Global.Instance.UpLoadingCoin(2000, 7, "抽奖奖励");
                     break;
                 case 9:
@@ -306,27 +306,27 @@ public class CameraLoad : MonoBehaviour
                     Global.Instance.UpLoadingCoin(100, 2, "签到第1天");
                     break;
                 case 10:
-                    MyConstResource.UserCoin += 2000;
+                    MyConstResource.UserCoin += 10000;
                     Global.Instance.UpLoadingCoin(1000, 2, "签到第2天");
                     break;
                 case 11:
-                    MyConstResource.UserCoin += 2000;
+                    MyConstResource.UserCoin += 4000;
                     Global.Instance.UpLoadingCoin(400, 2, "签到第3天");
                     break;
                 case 12:
-                    MyConstResource.UserCoin += 2000;
+                    MyConstResource.UserCoin += 6000;
                     Global.Instance.UpLoadingCoin(600, 2, "签到第4天");
                     break;
                 case 13:
-                    MyConstResource.UserCoin += 2000;
+                    MyConstResource.UserCoin += 20000;
                     Global.Instance.UpLoadingCoin(2000, 2, "签到第5天");
                     break;
                 case 14:
-                    MyConstResource.UserCoin += 2000;
+                    MyConstResource.UserCoin += 8000;
                     Global.Instance.UpLoadingCoin(800, 2, "签到第6天");
                     break;
                 case 15:
-                    MyConstResource.UserCoin += 2000;
+                    MyConstResource.UserCoin += 40000;
                     Global.Instance.UpLoadingCoin(4000, 2, "签到第7天");
                     break;
                 case 16:
@@ -473,6 +473,7 @@ public class CameraLoad : MonoBehaviour
             PlayerPrefs.SetInt("FiveVideo", MyConstResource.FiveVideo);//保存地图5任务视频观看状态
             PlayerPrefs.SetInt("FiveFriend", MyConstResource.FiveFriend);//保存地图5任务好友邀请状态
             PlayerPrefs.SetString("ShareStr", MyConstResource.ShareStr);//保存目前分享渠道
+            PlayerPrefs.Save();
         }
     }
 

@@ -27,6 +27,7 @@ public class SignView : MonoBehaviour
             SignTime[0].transform.Find("Title").GetComponent<Text>().color = new Color32(255, 255, 255, 255);
             EnterBtn.enabled = true;
             EnterBtn.transform.Find("Text").GetComponent<Text>().text = "领取";
+            MyConstResource.SignNumber = 0;
         }
         Debug.Log("签到天数" + MyConstResource.SignNumber);
         switch (MyConstResource.SignNumber)
@@ -74,7 +75,7 @@ public class SignView : MonoBehaviour
                             SignTime[1].transform.Find("Title").GetComponent<Text>().text = "第二天";
                             break;
                         case 2:
-                            SignTime[2].transform.Find("Title").GetComponent<Text>().text = "第二天";
+                            SignTime[2].transform.Find("Title").GetComponent<Text>().text = "第三天";
                             break;
                     }
                     Global.LoadResource(SignTime[i].gameObject, "Load/未签到");
@@ -96,10 +97,10 @@ public class SignView : MonoBehaviour
                             SignTime[1].transform.Find("Title").GetComponent<Text>().text = "第二天";
                             break;
                         case 2:
-                            SignTime[2].transform.Find("Title").GetComponent<Text>().text = "第二天";
+                            SignTime[2].transform.Find("Title").GetComponent<Text>().text = "第三天";
                             break;
                         case 3:
-                            SignTime[3].transform.Find("Title").GetComponent<Text>().text = "第二天";
+                            SignTime[3].transform.Find("Title").GetComponent<Text>().text = "第四天";
                             break;
                     }
                     Global.LoadResource(SignTime[i].gameObject, "Load/未签到");
@@ -121,13 +122,13 @@ public class SignView : MonoBehaviour
                             SignTime[1].transform.Find("Title").GetComponent<Text>().text = "第二天";
                             break;
                         case 2:
-                            SignTime[2].transform.Find("Title").GetComponent<Text>().text = "第二天";
+                            SignTime[2].transform.Find("Title").GetComponent<Text>().text = "第三天";
                             break;
                         case 3:
-                            SignTime[3].transform.Find("Title").GetComponent<Text>().text = "第二天";
+                            SignTime[3].transform.Find("Title").GetComponent<Text>().text = "第四天";
                             break;
                         case 4:
-                            SignTime[4].transform.Find("Title").GetComponent<Text>().text = "第二天";
+                            SignTime[4].transform.Find("Title").GetComponent<Text>().text = "第五天";
                             break;
                     }
                     Global.LoadResource(SignTime[i].gameObject, "Load/未签到");
@@ -149,16 +150,16 @@ public class SignView : MonoBehaviour
                             SignTime[1].transform.Find("Title").GetComponent<Text>().text = "第二天";
                             break;
                         case 2:
-                            SignTime[2].transform.Find("Title").GetComponent<Text>().text = "第二天";
+                            SignTime[2].transform.Find("Title").GetComponent<Text>().text = "第三天";
                             break;
                         case 3:
-                            SignTime[3].transform.Find("Title").GetComponent<Text>().text = "第二天";
+                            SignTime[3].transform.Find("Title").GetComponent<Text>().text = "第四天";
                             break;
                         case 4:
-                            SignTime[4].transform.Find("Title").GetComponent<Text>().text = "第二天";
+                            SignTime[4].transform.Find("Title").GetComponent<Text>().text = "第五天";
                             break;
                         case 5:
-                            SignTime[5].transform.Find("Title").GetComponent<Text>().text = "第二天";
+                            SignTime[5].transform.Find("Title").GetComponent<Text>().text = "第六天";
                             break;
                     }
                     Global.LoadResource(SignTime[i].gameObject, "Load/未签到");
@@ -180,19 +181,19 @@ public class SignView : MonoBehaviour
                             SignTime[1].transform.Find("Title").GetComponent<Text>().text = "第二天";
                             break;
                         case 2:
-                            SignTime[2].transform.Find("Title").GetComponent<Text>().text = "第二天";
+                            SignTime[2].transform.Find("Title").GetComponent<Text>().text = "第三天";
                             break;
                         case 3:
-                            SignTime[3].transform.Find("Title").GetComponent<Text>().text = "第二天";
+                            SignTime[3].transform.Find("Title").GetComponent<Text>().text = "第四天";
                             break;
                         case 4:
-                            SignTime[4].transform.Find("Title").GetComponent<Text>().text = "第二天";
+                            SignTime[4].transform.Find("Title").GetComponent<Text>().text = "第五天";
                             break;
                         case 5:
-                            SignTime[5].transform.Find("Title").GetComponent<Text>().text = "第二天";
+                            SignTime[5].transform.Find("Title").GetComponent<Text>().text = "第六天";
                             break;
                         case 6:
-                            SignTime[6].transform.Find("Title").GetComponent<Text>().text = "第二天";
+                            SignTime[6].transform.Find("Title").GetComponent<Text>().text = "第七天";
                             break;
                     }
                     Global.LoadResource(SignTime[i].gameObject, "Load/未签到");
@@ -205,6 +206,10 @@ public class SignView : MonoBehaviour
         
         if (MyConstResource.CurrentDateTime != MyConstResource.UpDateTime && MyConstResource.CurrentDateTime.Split('/')[2] == MyConstResource.ServerTime)
         {
+                if (MyConstResource.SignNumber >= 7)//七天签满，从第一天重新签到
+                {
+                    MyConstResource.SignNumber = 0;
+                }
                 EnterBtn.enabled = true;
                 EnterBtn.transform.Find("Text").GetComponent<Text>().text = "领取";
                 Global.LoadResource(SignTime[MyConstResource.SignNumber].gameObject, "Load/签到了");

@@ -75,7 +75,7 @@ public class NewPeopleWell : MonoBehaviour
         //清空人面
         foreach (Image item in CurrentSky)
         {
-            if(item.sprite == null)
+            if(item.sprite != null)
             {
                 item.sprite = null;
                 item.GetComponent<RectTransform>().sizeDelta = new Vector2(96, 42);
@@ -91,6 +91,7 @@ public class NewPeopleWell : MonoBehaviour
         {
             case 1:
                 Global.LoadResource(CurrentSky[0].gameObject, "Load/矩形");
+                CurrentSky[0].GetComponent<RectTransform>().sizeDelta = new Vector2(100, 50);
                 CurrentSky[0].GetComponent<Button>().enabled = true;
                 Global.Push(CurrentContent[0].gameObject);
                 //任务标题

@@ -329,7 +329,7 @@ public class DrawView : MoleMole.BaseView
                                 if (MyConstResource.CurrentDrawIndex < 4)
                                 {
                                     MyConstResource.AndoridVideoType = 17;
-                                    Global.Instance.StartVideoReward(0, "1000", false);
+                                    Global.Instance.StartVideoReward(0, "100", false);
                                 }
                                 else
                                 {

@@ -127,6 +127,8 @@ public class RedRainView : BaseView
 
         current.GetComponent<Rigidbody>().useGravity = false;
 
+        current.GetComponent<Button>().interactable = false;
+
         Global.LoadResource(current.transform.Find("Red").gameObject, "Load/金币");
 
         //移动大小

@@ -192,6 +192,7 @@ public class DrawPhoneView : MonoBehaviour
         ///渲染红包进度条
         Slider.value = MyConstResource.RedDebris;
         SliderText.text = Slider.value + "/100";
+        PhoneIndexDesbris = (int)MyConstResource.PhoneDebris;
         ///第1/24渲染当前抽奖次数
         if (MyConstResource.GetPhoneDrawIndex == 0)
         {
@@ -231,6 +232,7 @@ public class DrawPhoneView : MonoBehaviour
         switch (MyConstResource.SignGetPhone)
         {
             case 0:
+                Phoneslider.value = 0;
                 break;
             default:
                 if (MyConstResource.SignGetPhone == 1)
@@ -514,7 +516,7 @@ public class DrawPhoneView : MonoBehaviour
                     GetAwardView.transform.Find("BG/Award/Text").GetComponent<Text>().text = "10";
                     GetAwardView.transform.Find("BG/Text").GetComponent<Text>().text = "红包碎片*" + 10;
                 }
-                else if (DrawProbibaby > 46 && DrawProbibaby <= 81 && Count == 5)
+                else if (DrawProbibaby > 46 && DrawProbibaby <= 81 && Count == 2)
                 {
                     timerEnter = 0;
                     DrawBtn.interactable = true;
@@ -524,7 +526,7 @@ public class DrawPhoneView : MonoBehaviour
                     GetAwardView.transform.Find("BG/Award/Text").GetComponent<Text>().text = DrawAward[3].transform.Find("Prize/Text").GetComponent<Text>().text;
                     GetAwardView.transform.Find("BG/Text").GetComponent<Text>().text = "少量金币*" + DrawAward[3].transform.Find("Prize/Text").GetComponent<Text>().text;
                 }
-                else if (DrawProbibaby > 81 && DrawProbibaby <= 101 && Count == 2)
+                else if (DrawProbibaby > 81 && DrawProbibaby <= 101 && Count == 5)
                 {
                     timerEnter = 0;
                     DrawBtn.interactable = true;

@@ -25,7 +25,16 @@ public class ChallengeAndHowTests : GameTest
         Host.Wait(0.5f);
         Assert.Equal("2/10", TextOf(V + "Title"));
 
-        Tap(buttons.First(b => TextOf(b + "/Text") != TextOf(V + "CorrentAnswer")));
+        // A hint crosses out two wrong answers; pressed again on the same question it spends nothing and keeps them.
+        int hints = MyConstResource.HintIndex;
+        Tap(V + "Hint/hintBtn");
+        string[] crossed = buttons.Where(b => Find(b + "/Hint").activeSelf).ToArray();
+        Assert.Equal(2, crossed.Length);
+        Tap(V + "Hint/hintBtn");
+        Assert.Equal(hints - 1, MyConstResource.HintIndex);
+        Assert.Equal(crossed, buttons.Where(b => Find(b + "/Hint").activeSelf));
+
+        Tap(buttons.Single(b => TextOf(b + "/Text") != TextOf(V + "CorrentAnswer") && !crossed.Contains(b)));
         Assert.False(Find(V + "ReturnView").activeSelf);
         Host.Wait(0.3f);
         Assert.True(Find(V + "ReturnView").activeSelf);

@@ -114,5 +114,8 @@ public class QuizTests : GameTest
         Assert.Equal(0, MyConstResource.MapLevel);
         Tap("Canvas/MainView/PlaySpine");
         Assert.Equal(1, MyConstResource.MapLevel);
+        Assert.Equal(1, MyConstResource.GetPhoneDrawIndex);
+        AnswerRight();
+        Assert.Equal(1, MyConstResource.GetPhoneDrawIndex);   // the level's phone draw is given once, not per question
     }
 }

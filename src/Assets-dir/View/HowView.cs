@@ -69,14 +69,14 @@ public class HowView : MonoBehaviour
             HintObj.GetComponent<Image>().enabled = true;//并显示Hint,打一个对号
             HintObj.GetComponent<RectTransform>().sizeDelta = new Vector2(50, 42);
             Global.LoadResource(HintObj, "Load/对号");//加载对号图片
-            Global.LoadRGBColor(EventSystem.current.currentSelectedGameObject, "#fe6869", EventSystem.current.currentSelectedGameObject.GetComponent<Image>());
+            Global.LoadRGBColor(EventSystem.current.currentSelectedGameObject, "#2ddc9b", EventSystem.current.currentSelectedGameObject.GetComponent<Image>());
         }
         else
         {//否则错误答案加叉
             HintObj.GetComponent<Image>().enabled = true;//并显示Hint,打一个叉号
             HintObj.GetComponent<RectTransform>().sizeDelta = new Vector2(40, 47);
             Global.LoadResource(HintObj, "Load/错号");//加载错号图片
-            Global.LoadRGBColor(EventSystem.current.currentSelectedGameObject, "#2ddc9b", EventSystem.current.currentSelectedGameObject.GetComponent<Image>());
+            Global.LoadRGBColor(EventSystem.current.currentSelectedGameObject, "#fe6869", EventSystem.current.currentSelectedGameObject.GetComponent<Image>());
         }
     }
 

@@ -38,7 +38,7 @@ public class Global : MonoBehaviour
     {
         get
         {
-            if (_instance == null)
+            if (ReferenceEquals(_instance, null))
             {
                 _instance = new Global();
             }
@@ -98,14 +98,14 @@ public class Global : MonoBehaviour
     public static void LoadRGBColor(GameObject go, string Hexabl16, Image Spi)
     {
         Color color = go.GetComponent<Image>().color;
-        ColorUtility.TryParseHtmlString(Hexabl16, out color);
+        if (ColorUtility.TryParseHtmlString(Hexabl16, out Color parsed)) color = parsed;
         Spi.color = color;
     }//加载RGB颜色
 
     public static void LoadTextRGBColor(GameObject go, string Hexabl16, Text Spi)
     {
         Color color = go.GetComponent<Text>().color;
-        ColorUtility.TryParseHtmlString(Hexabl16, out color);
+        if (ColorUtility.TryParseHtmlString(Hexabl16, out Color parsed)) color = parsed;
         Spi.color = color;
     }//加载RGB颜色 
     /// <summary>
@@ -263,7 +263,7 @@ public class Global : MonoBehaviour
             else
             {
                 Img.gameObject.SetActive(true);
-                Base64ToImage(Img, Topic.text);
+                StartCoroutine(Base64ToImage(Img, data[item]["title"].ToString()));
             }
             AnswerOne.fontSize = 70;
             AnswerTwo.fontSize = 70;
@@ -327,7 +327,7 @@ public class Global : MonoBehaviour
         else
         {
             Img.gameObject.SetActive(true);
-            Base64ToImage(Img, Topic.text);
+            StartCoroutine(Base64ToImage(Img, data[1]["title"].ToString()));
         }
         AnswerOne.text = data[1]["answer1"].ToString();    //答案
         AnswerTwo.text = data[1]["answer2"].ToString();    //答案

@@ -103,6 +103,7 @@ public class EndAnswer : BaseView
     /// </summary>
     public void HintBtn()
     {
+        if (HintIndex >= 3) return;//本题已提示过
         if (MyConstResource.HintIndex != 0)
         {
 

@@ -176,6 +176,7 @@ public class AnswerView : BaseView
         transform.Find("Slider/Text").GetComponent<UnityEngine.UI.Text>().text = "本轮答题:" + tempIndex.ToString() + "/10题";
         HintIndex = 0;
         Debug.Log("测试答题轮数" + MyConstResource.AnswerRound);
+        if (TopIndex == 1)//每轮第一题时发放一次
         switch (MyConstResource.AnswerRound)
         {
             case 10:
@@ -225,6 +226,7 @@ public class AnswerView : BaseView
     //提示事件
     public void HintBtn()
     {
+        if (HintIndex >= 3) return;//本题已提示过
         if (MyConstResource.HintIndex != 0)
         {
             MyConstResource.HintIndex--;

@@ -67,4 +67,24 @@ public class ClientTests : GameTest
         Assert.True(failed);
         Assert.False(connected);
     }
+
+    [Fact]
+    public void AMessageQueuedOnConnectingIsSent()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            bool queued = false;
+            Client client = NewClient();
+            client.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port, () => { client.AddDataS("hello"); queued = true; }, () => { });
+            using TcpClient server = listener.AcceptTcpClient();
+            SpinWait.SpinUntil(() => queued, 3000);
+            Host.Frame();
+            byte[] buffer = new byte[16];
+            server.GetStream().ReadTimeout = 3000;
+            Assert.Equal("hello", Encoding.UTF8.GetString(buffer, 0, server.GetStream().Read(buffer, 0, buffer.Length)));
+        }
+        finally { listener.Stop(); }
+    }
 }

@@ -55,6 +55,8 @@ public class Client : MonoBehaviour
         Debug.Log("ServerIP:" + serverIp);
 		connectDelegate = connectCallback;
         connectFailedDelegate = connectFailedCallback;
+        dataQueue.Clear();
+        sendDataQueue.Clear();
         //创建套接字
         socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
         //服务器ip地址
@@ -117,8 +119,6 @@ public class Client : MonoBehaviour
     /// </summary>
     void ReceiveSorket()
     {
-        dataQueue.Clear();
-        sendDataQueue.Clear();
         while (!isStopReceive)
         {
 

@@ -273,7 +273,8 @@ public class Client : MonoBehaviour
         }
         try
         {
-            SendThread = new Thread(SendSorket);
+            byte[] message = sendDataQueue.Dequeue();
+            SendThread = new Thread(() => SendSorket(message));
             SendThread.IsBackground = true;
             SendThread.Start();
         }
@@ -283,9 +284,8 @@ public class Client : MonoBehaviour
         }
 	}
 
-    void SendSorket()
+    void SendSorket(byte[] message)
     {
-        byte[] message = sendDataQueue.Dequeue();
         Debug.Log("即将发送的数据：\n" + Encoding.Default.GetString(message));
         socket.Send(message);
     }

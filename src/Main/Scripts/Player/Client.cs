@@ -146,7 +146,7 @@ public class Client : MonoBehaviour
                         {
                             dataReal[i] = data[i];
                         }
-                        dataQueue.Enqueue(dataReal);
+                        lock (dataQueue) dataQueue.Enqueue(dataReal);
                     }
                 }
             }
@@ -164,7 +164,8 @@ public class Client : MonoBehaviour
     {
         if(dataQueue.Count > 0)
         {
-            byte[] dataReal = dataQueue.Dequeue();
+            byte[] dataReal;
+            lock (dataQueue) dataReal = dataQueue.Dequeue();
 
             string str = System.Text.Encoding.UTF8.GetString(dataReal);
             Debug.Log(str);

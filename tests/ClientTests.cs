@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -84,6 +85,28 @@ public class ClientTests : GameTest
             byte[] buffer = new byte[16];
             server.GetStream().ReadTimeout = 3000;
             Assert.Equal("hello", Encoding.UTF8.GetString(buffer, 0, server.GetStream().Read(buffer, 0, buffer.Length)));
+        }
+        finally { listener.Stop(); }
+    }
+
+    [Fact]
+    public void AConnectionThatTimesOutIsClosed()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start(0);
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        try
+        {
+            // fills the listener's one place, so the next connection gets no answer
+            using TcpClient waiting = new TcpClient();
+            waiting.Connect(IPAddress.Loopback, port);
+
+            bool failed = false;
+            Client client = NewClient();
+            client.Connect("127.0.0.1", port, () => { }, () => failed = true);
+            Assert.True(failed);
+            Socket socket = (Socket)typeof(Client).GetField("socket", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(client);
+            Assert.True(socket.SafeHandle.IsClosed);
         }
         finally { listener.Stop(); }
     }

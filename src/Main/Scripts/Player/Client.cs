@@ -201,6 +201,7 @@ public class Client : MonoBehaviour
         Debug.Log("关闭Socket..");
         if (socket == null || !socket.Connected)
         {
+            socket?.Close();
             return;
         }
         isStopReceive = true;

@@ -110,4 +110,24 @@ public class ClientTests : GameTest
         }
         finally { listener.Stop(); }
     }
+
+    [Fact]
+    public void AMessageQueuedAfterTheServerClosedFailsOnlyTheSend()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        try
+        {
+            Client client = NewClient();
+            client.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port, () => { }, () => { });
+            listener.AcceptTcpClient().Close();
+            SpinWait.SpinUntil(() => !client.isConnect(), 3000);
+            Assert.False(client.isConnect());
+
+            client.AddDataS("hello");
+            FramesUntil(() => { lock (Host.Logs) return Host.Logs.Any(line => line.StartsWith("send error")); });
+            Assert.Contains(Host.Logs, line => line.StartsWith("send error"));
+        }
+        finally { listener.Stop(); }
+    }
 }

@@ -289,7 +289,14 @@ public class Client : MonoBehaviour
     void SendSorket(byte[] message)
     {
         Debug.Log("即将发送的数据：\n" + Encoding.Default.GetString(message));
-        socket.Send(message);
+        try
+        {
+            socket.Send(message);
+        }
+        catch (Exception e)
+        {
+            Debug.Log("send error : " + e.ToString());
+        }
     }
     void SendCallback(IAsyncResult asyncConnect)
     {

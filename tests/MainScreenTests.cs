@@ -43,6 +43,25 @@ public class MainScreenTests : GameTest
         Assert.Equal("100%", TextOf(M + "SliderBox/SliderImage/Text"));
     }
 
+    /// <summary>Saves the time the player left the game, some minutes ago (00:00 would read as nothing saved).</summary>
+    static void LeftMinutesAgo(int minutes)
+    {
+        System.DateTime left = System.DateTime.Now.AddMinutes(-minutes);
+        if (left.Hour == 0 && left.Minute == 0) left = left.AddMinutes(-1);
+        PlayerPrefs.SetInt("DateTimeIndexHour", left.Hour);
+        PlayerPrefs.SetInt("DateTimeIndexMinute", left.Minute);
+    }
+
+    [Fact]
+    public void AnHourAndAHalfAwayFillsTheEnergy()
+    {
+        PlayerPrefs.SetInt("Energy", 1);
+        PlayerPrefs.SetInt("CurrentHintIndex", 2);
+        LeftMinutesAgo(90);
+        LogIn();
+        Assert.Equal("10/10", TextOf(M + "EnergyText"));
+    }
+
     // Issue 10: ratios that print shorter than four characters ("0.5", "1", "0.2") must break neither the start nor the
     // return to the main screen (OnResume).
     [Theory]

@@ -1179,7 +1179,7 @@ public class MainView : BaseView
             Global.Pop(SliderBox.transform.Find("BoxBG").gameObject);
             Global.Push(SliderBox.transform.Find("SpineBox").gameObject);
         }
-        if (MyConstResource.DateTimeIndexHour == 0)
+        if (MyConstResource.DateTimeIndexHour == 0 && MyConstResource.DateTimeIndexMinute == 0)
         {
             MyConstResource.DateTimeIndexHour = System.DateTime.Now.Hour;
         }
@@ -1187,7 +1187,7 @@ public class MainView : BaseView
         {
             MyConstResource.DateTimeIndexHour = DateTimeIndexHour;
         }
-        if (MyConstResource.DateTimeIndexMinute == 0)
+        if (MyConstResource.DateTimeIndexMinute == 0 && DateTimeIndexHour == 0)
         {
             MyConstResource.DateTimeIndexMinute = System.DateTime.Now.Minute;
         }
@@ -1195,15 +1195,15 @@ public class MainView : BaseView
         {
             MyConstResource.DateTimeIndexMinute = DateTimeIndexMinute;
         }
-        if (System.DateTime.Now.Minute != MyConstResource.DateTimeIndexMinute)
+        if (System.DateTime.Now.Minute != MyConstResource.DateTimeIndexMinute || System.DateTime.Now.Hour != MyConstResource.DateTimeIndexHour)
         {
             if (System.DateTime.Now.Minute < MyConstResource.DateTimeIndexMinute)
             {
-                TimeIndex = System.DateTime.Now.Minute + 60 - MyConstResource.DateTimeIndexMinute;
+                TimeIndex = System.DateTime.Now.Minute + 60 - MyConstResource.DateTimeIndexMinute + (System.DateTime.Now.Hour + 23 - MyConstResource.DateTimeIndexHour) % 24 * 60;
             }
             else
             {
-                TimeIndex = System.DateTime.Now.Minute - MyConstResource.DateTimeIndexMinute;
+                TimeIndex = System.DateTime.Now.Minute - MyConstResource.DateTimeIndexMinute + (System.DateTime.Now.Hour + 24 - MyConstResource.DateTimeIndexHour) % 24 * 60;
             }
             Debug.Log("之前的时间" + MyConstResource.DateTimeIndexMinute);
             Debug.Log("获取到的时间增加" + TimeIndex);

@@ -62,6 +62,20 @@ public class MainScreenTests : GameTest
         Assert.Equal("10/10", TextOf(M + "EnergyText"));
     }
 
+    [Fact]
+    public void FiveMinutesAwayGrowOneFruitInTheNextPlaceOnTreesWithRoom()
+    {
+        PlayerPrefs.SetInt("OneSaveTreeGetChichout", 3);
+        PlayerPrefs.SetInt("TwoSaveTreeGetChichout", 1);
+        LeftMinutesAgo(5);
+        LogIn();
+        Assert.Equal(3, Find(M + "Tree").transform.childCount);
+        Transform tree = Find(M + "Tree1").transform;
+        Assert.Equal(2, tree.childCount);
+        Assert.Equal(new Vector3(-20, 220, 0), tree.GetChild(1).localPosition);
+        Assert.Equal(new Vector3(-90, 170, 0), Find(M + "Tree2").transform.GetChild(0).localPosition);
+    }
+
     // Issue 10: ratios that print shorter than four characters ("0.5", "1", "0.2") must break neither the start nor the
     // return to the main screen (OnResume).
     [Theory]

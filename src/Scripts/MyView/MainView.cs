@@ -1216,6 +1216,10 @@ public class MainView : BaseView
                 }
                 foreach (GameObject go in Tree)
                 {
+                    if (go.transform.childCount >= 3)
+                    {
+                        continue;
+                    }
                     if (go.name == "Tree4")
                     {
                         CoinEnergy = GameObject.Instantiate(Resources.Load<GameObject>("EnergSpine"));
@@ -1229,15 +1233,15 @@ public class MainView : BaseView
                     Vector3 Pos2 = new Vector3(-20, 220, 0);
                     Vector3 Pos3 = new Vector3(80, 188, 0);
                     CoinEnergy.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
-                    if (go.transform.childCount == 0)
+                    if (go.transform.childCount == 1)
                     {
                         CoinEnergy.transform.localPosition = Pos1;
                     }
-                    else if (go.transform.childCount == 1)
+                    else if (go.transform.childCount == 2)
                     {
                         CoinEnergy.transform.localPosition = Pos2;
                     }
-                    else if (go.transform.childCount == 2)
+                    else if (go.transform.childCount == 3)
                     {
                         CoinEnergy.transform.localPosition = Pos3;
                     }

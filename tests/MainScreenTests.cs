@@ -76,6 +76,15 @@ public class MainScreenTests : GameTest
         Assert.Equal(new Vector3(-90, 170, 0), Find(M + "Tree2").transform.GetChild(0).localPosition);
     }
 
+    [Fact]
+    public void TenMinutesAwayGrowTwoFruitsOnEachTree()
+    {
+        LeftMinutesAgo(9);
+        LogIn();
+        foreach (string tree in new[] { "Tree", "Tree1", "Tree2", "Tree4" })
+            Assert.Equal(2, Find(M + tree).transform.childCount);
+    }
+
     // Issue 10: ratios that print shorter than four characters ("0.5", "1", "0.2") must break neither the start nor the
     // return to the main screen (OnResume).
     [Theory]

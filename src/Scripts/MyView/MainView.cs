@@ -1261,7 +1261,7 @@ public class MainView : BaseView
                         {
                             foreach (GameObject go1 in Tree)
                             {
-                                if (go1.transform.childCount < 3)
+                                if (go1 == go && go1.transform.childCount < 3)
                                 {
                                     if (go1.name == "Tree4")
                                     {
@@ -1293,7 +1293,7 @@ public class MainView : BaseView
                     {
                         foreach (GameObject go1 in Tree)
                         {
-                            if (go1.transform.childCount < 3)
+                            if (go1 == go && go1.transform.childCount < 3)
                             {
                                 if (go1.name == "Tree4")
                                 {

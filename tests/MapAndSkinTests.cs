@@ -41,6 +41,19 @@ public class MapAndSkinTests : GameTest
     }
 
     [Fact]
+    public void ABoxLeftBehindCanStillBeClaimedAtALaterLevel()
+    {
+        PlayerPrefs.SetInt("CurrentLevel", 2);
+        PlayerPrefs.SetInt("CurrentAnswerRound", 25);
+        PlayerPrefs.SetInt("MapLevelBoxGet", 0);
+        LogIn();
+        Tap(M + "SliderBox/BoxBG");
+        Assert.True(Find(M + "MapView/MapContent/1/Box/SpineBox").activeSelf);
+        Tap(M + "MapView/MapContent/1/Box");
+        Assert.Equal((1, 1000), (MyConstResource.MapLevelBoxGet, MyConstResource.MapLevelCoinIndex));
+    }
+
+    [Fact]
     public void UnlockedSkinsAndHousesCanBeWornLockedOnesNot()
     {
         PlayerPrefs.SetInt("CurrentLevel", 1);

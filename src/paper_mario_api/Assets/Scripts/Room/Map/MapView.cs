@@ -77,7 +77,7 @@ public class MapView : MonoBehaviour {
             {
                 for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
                     goMap[i].transform.GetChild(j).gameObject.SetActive(false);
-                    if (MyConstResource.MapLevelBoxGet == 0) {
+                    if (i == MyConstResource.MapLevelBoxGet) {
                         goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
                         goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
                     }
@@ -104,7 +104,7 @@ public class MapView : MonoBehaviour {
             for (int i = 0; i < goMap.Length - 18; i++) {
                 for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
                     goMap[i].transform.GetChild(j).gameObject.SetActive(false);
-                    if (MyConstResource.MapLevelBoxGet == 1) {
+                    if (i == MyConstResource.MapLevelBoxGet) {
                         goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
                         goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
                     }
@@ -139,7 +139,7 @@ public class MapView : MonoBehaviour {
             for (int i = 0; i < goMap.Length - 17; i++) {
                 for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
                     goMap[i].transform.GetChild(j).gameObject.SetActive(false);
-                    if (MyConstResource.MapLevelBoxGet == 2) {
+                    if (i == MyConstResource.MapLevelBoxGet) {
                         goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
                         goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
                     }
@@ -175,7 +175,7 @@ public class MapView : MonoBehaviour {
             for (int i = 0; i < goMap.Length - 16; i++) {
                 for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
                     goMap[i].transform.GetChild(j).gameObject.SetActive(false);
-                    if (MyConstResource.MapLevelBoxGet == 3) {
+                    if (i == MyConstResource.MapLevelBoxGet) {
                         goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
                         goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
                     }
@@ -211,7 +211,7 @@ public class MapView : MonoBehaviour {
             for (int i = 0; i < goMap.Length - 15; i++) {
                 for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
                     goMap[i].transform.GetChild(j).gameObject.SetActive(false);
-                    if (MyConstResource.MapLevelBoxGet == 4) {
+                    if (i == MyConstResource.MapLevelBoxGet) {
                         goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
                         goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
                     }
@@ -247,7 +247,7 @@ public class MapView : MonoBehaviour {
             for (int i = 0; i < goMap.Length - 14; i++) {
                 for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
                     goMap[i].transform.GetChild(j).gameObject.SetActive(false);
-                    if (MyConstResource.MapLevelBoxGet == 5) {
+                    if (i == MyConstResource.MapLevelBoxGet) {
                         goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
                         goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
                     }
@@ -283,7 +283,7 @@ public class MapView : MonoBehaviour {
             for (int i = 0; i < goMap.Length - 13; i++) {
                 for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
                     goMap[i].transform.GetChild(j).gameObject.SetActive(false);
-                    if (MyConstResource.MapLevelBoxGet == 6) {
+                    if (i == MyConstResource.MapLevelBoxGet) {
                         goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
                         goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
                     }
@@ -319,7 +319,7 @@ public class MapView : MonoBehaviour {
             for (int i = 0; i < goMap.Length - 12; i++) {
                 for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
                     goMap[i].transform.GetChild(j).gameObject.SetActive(false);
-                    if (MyConstResource.MapLevelBoxGet == 7) {
+                    if (i == MyConstResource.MapLevelBoxGet) {
                         goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
                         goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
                     }
@@ -355,7 +355,7 @@ public class MapView : MonoBehaviour {
             for (int i = 0; i < goMap.Length - 11; i++) {
                 for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
                     goMap[i].transform.GetChild(j).gameObject.SetActive(false);
-                    if (MyConstResource.MapLevelBoxGet == 8) {
+                    if (i == MyConstResource.MapLevelBoxGet) {
                         goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
                         goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
                     }
@@ -391,7 +391,7 @@ public class MapView : MonoBehaviour {
             for (int i = 0; i < goMap.Length - 10; i++) {
                 for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
                     goMap[i].transform.GetChild(j).gameObject.SetActive(false);
-                    if (MyConstResource.MapLevelBoxGet == 9) {
+                    if (i == MyConstResource.MapLevelBoxGet) {
                         goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
                         goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
                     }
@@ -427,7 +427,7 @@ public class MapView : MonoBehaviour {
             for (int i = 0; i < goMap.Length - 9; i++) {
                 for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
                     goMap[i].transform.GetChild(j).gameObject.SetActive(false);
-                    if (MyConstResource.MapLevelBoxGet == 10) {
+                    if (i == MyConstResource.MapLevelBoxGet) {
                         goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
                         goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
                     }
@@ -463,7 +463,7 @@ public class MapView : MonoBehaviour {
             for (int i = 0; i < goMap.Length - 8; i++) {
                 for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
                     goMap[i].transform.GetChild(j).gameObject.SetActive(false);
-                    if (MyConstResource.MapLevelBoxGet == 11) {
+                    if (i == MyConstResource.MapLevelBoxGet) {
                         goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
                         goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
                     }
@@ -499,7 +499,7 @@ public class MapView : MonoBehaviour {
             for (int i = 0; i < goMap.Length - 7; i++) {
                 for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
                     goMap[i].transform.GetChild(j).gameObject.SetActive(false);
-                    if (MyConstResource.MapLevelBoxGet == 12) {
+                    if (i == MyConstResource.MapLevelBoxGet) {
                         goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
                         goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
                     }
@@ -535,7 +535,7 @@ public class MapView : MonoBehaviour {
             for (int i = 0; i < goMap.Length - 6; i++) {
                 for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
                     goMap[i].transform.GetChild(j).gameObject.SetActive(false);
-                    if (MyConstResource.MapLevelBoxGet == 13) {
+                    if (i == MyConstResource.MapLevelBoxGet) {
                         goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
                         goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
                     }
@@ -571,7 +571,7 @@ public class MapView : MonoBehaviour {
             for (int i = 0; i < goMap.Length - 5; i++) {
                 for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
                     goMap[i].transform.GetChild(j).gameObject.SetActive(false);
-                    if (MyConstResource.MapLevelBoxGet == 14) {
+                    if (i == MyConstResource.MapLevelBoxGet) {
                         goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
                         goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
                     }
@@ -607,7 +607,7 @@ public class MapView : MonoBehaviour {
             for (int i = 0; i < goMap.Length - 4; i++) {
                 for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
                     goMap[i].transform.GetChild(j).gameObject.SetActive(false);
-                    if (MyConstResource.MapLevelBoxGet == 15) {
+                    if (i == MyConstResource.MapLevelBoxGet) {
                         goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
                         goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
                     }
@@ -643,7 +643,7 @@ public class MapView : MonoBehaviour {
             for (int i = 0; i < goMap.Length - 3; i++) {
                 for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
                     goMap[i].transform.GetChild(j).gameObject.SetActive(false);
-                    if (MyConstResource.MapLevelBoxGet == 16) {
+                    if (i == MyConstResource.MapLevelBoxGet) {
                         goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
                         goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
                     }
@@ -679,7 +679,7 @@ public class MapView : MonoBehaviour {
             for (int i = 0; i < goMap.Length - 2; i++) {
                 for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
                     goMap[i].transform.GetChild(j).gameObject.SetActive(false);
-                    if (MyConstResource.MapLevelBoxGet == 17) {
+                    if (i == MyConstResource.MapLevelBoxGet) {
                         goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
                         goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
                     }
@@ -715,7 +715,7 @@ public class MapView : MonoBehaviour {
             for (int i = 0; i < goMap.Length - 1; i++) {
                 for (int j = 0; j < goMap[i].transform.childCount - 1; j++) {
                     goMap[i].transform.GetChild(j).gameObject.SetActive(false);
-                    if (MyConstResource.MapLevelBoxGet == 18) {
+                    if (i == MyConstResource.MapLevelBoxGet) {
                         goMap[i].transform.GetChild(3).Find("box").gameObject.SetActive(false);
                         goMap[i].transform.GetChild(3).Find("SpineBox").gameObject.SetActive(true);
                     }

@@ -59,6 +59,17 @@ public class PolygonDrawerTests : GameTest
     }
 
     [Fact]
+    public void EachFrameRedrawsTheSameMesh()
+    {
+        Mesh mesh = Draw(new Vector2(0, 0), new Vector2(2, 0), new Vector2(2, 2));
+        GameObject go = Host.Find("Polygon");
+        go.GetComponent<PolygonDrawer>().vertices[2].localPosition = new Vector3(0, 2, 0);
+        Host.Frame();
+        Assert.Same(mesh, go.GetComponents<MeshFilter>().Single().mesh);
+        Assert.Equal(new Vector3(0, 2, 0), mesh.vertices[2]);
+    }
+
+    [Fact]
     public void FewerThanThreePointsGiveNoTriangles()
     {
         Assert.Empty(Draw(new Vector2(0, 0), new Vector2(1, 1)).triangles);

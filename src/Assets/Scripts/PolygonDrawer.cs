@@ -35,7 +35,7 @@ public class PolygonDrawer : MonoBehaviour
         Triangulator tri = new Triangulator(poly2Tri);
         int[] indices = tri.Triangulate();
 
-        Mesh msh = new Mesh();
+        Mesh msh = mFilter != null ? mFilter.mesh : new Mesh();
         msh.vertices = vecs;
         msh.triangles = indices;
         if (mRenderer == null)

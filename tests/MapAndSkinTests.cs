@@ -41,6 +41,17 @@ public class MapAndSkinTests : GameTest
     }
 
     [Fact]
+    public void MapShowsTheLevelsProgressDone()
+    {
+        PlayerPrefs.SetInt("CurrentLevel", 1);
+        PlayerPrefs.SetInt("CurrentAnswerRound", 16);
+        PlayerPrefs.SetInt("MapLevelBoxGet", 1);
+        LogIn();
+        Tap(M + "SliderBox/BoxBG");
+        Assert.Equal("50%", TextOf(M + "MapView/MapContent/2/ProgressText"));
+    }
+
+    [Fact]
     public void ABoxLeftBehindCanStillBeClaimedAtALaterLevel()
     {
         PlayerPrefs.SetInt("CurrentLevel", 2);

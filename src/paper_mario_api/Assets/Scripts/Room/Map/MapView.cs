@@ -93,7 +93,7 @@ public class MapView : MonoBehaviour {
             if (MyConstResource.AnswerRound > 10 && MyConstResource.AnswerRound <= 22) {
                 SliderFillAmount = 22 - MyConstResource.AnswerRound;
                 FloatSliderFillAmount = (float)SliderFillAmount / (float)12;
-                SliderStr = FloatSliderFillAmount.ToString();
+                SliderStr = ((12 - SliderFillAmount) * 100 / 12).ToString();
                 MapContent.transform.Find("2/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("2/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
             }
@@ -129,7 +129,7 @@ public class MapView : MonoBehaviour {
             if (MyConstResource.AnswerRound > 22 && MyConstResource.AnswerRound <= 37) {
                 SliderFillAmount = 37 - MyConstResource.AnswerRound;
                 FloatSliderFillAmount = (float)SliderFillAmount / (float)15;
-                SliderStr = FloatSliderFillAmount.ToString();
+                SliderStr = ((15 - SliderFillAmount) * 100 / 15).ToString();
                 MapContent.transform.Find("3/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("3/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
             }
@@ -164,7 +164,7 @@ public class MapView : MonoBehaviour {
             if (MyConstResource.AnswerRound > 37 && MyConstResource.AnswerRound <= 57) {
                 SliderFillAmount = 57 - MyConstResource.AnswerRound;
                 FloatSliderFillAmount = (float)SliderFillAmount / (float)20;
-                SliderStr = FloatSliderFillAmount.ToString();
+                SliderStr = ((20 - SliderFillAmount) * 100 / 20).ToString();
                 MapContent.transform.Find("4/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("4/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
             }
@@ -200,7 +200,7 @@ public class MapView : MonoBehaviour {
             if (MyConstResource.AnswerRound > 57 && MyConstResource.AnswerRound <= 82) {
                 SliderFillAmount = 82 - MyConstResource.AnswerRound;
                 FloatSliderFillAmount = (float)SliderFillAmount / (float)25;
-                SliderStr = FloatSliderFillAmount.ToString();
+                SliderStr = ((25 - SliderFillAmount) * 100 / 25).ToString();
                 MapContent.transform.Find("5/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("5/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
             }
@@ -236,7 +236,7 @@ public class MapView : MonoBehaviour {
             if (MyConstResource.AnswerRound > 82 && MyConstResource.AnswerRound <= 112) {
                 SliderFillAmount = 112 - MyConstResource.AnswerRound;
                 FloatSliderFillAmount = (float)SliderFillAmount / (float)30;
-                SliderStr = FloatSliderFillAmount.ToString();
+                SliderStr = ((30 - SliderFillAmount) * 100 / 30).ToString();
                 MapContent.transform.Find("6/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("6/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
             }
@@ -272,7 +272,7 @@ public class MapView : MonoBehaviour {
             if (MyConstResource.AnswerRound > 112 && MyConstResource.AnswerRound <= 147) {
                 SliderFillAmount = 147 - MyConstResource.AnswerRound;
                 FloatSliderFillAmount = (float)SliderFillAmount / (float)35;
-                SliderStr = FloatSliderFillAmount.ToString();
+                SliderStr = ((35 - SliderFillAmount) * 100 / 35).ToString();
                 MapContent.transform.Find("7/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("7/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
             }
@@ -308,7 +308,7 @@ public class MapView : MonoBehaviour {
             if (MyConstResource.AnswerRound > 147 && MyConstResource.AnswerRound <= 187) {
                 SliderFillAmount = 187 - MyConstResource.AnswerRound;
                 FloatSliderFillAmount = (float)SliderFillAmount / (float)40;
-                SliderStr = FloatSliderFillAmount.ToString();
+                SliderStr = ((40 - SliderFillAmount) * 100 / 40).ToString();
                 MapContent.transform.Find("8/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("8/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
             }
@@ -344,7 +344,7 @@ public class MapView : MonoBehaviour {
             if (MyConstResource.AnswerRound > 187 && MyConstResource.AnswerRound <= 232) {
                 SliderFillAmount = 232 - MyConstResource.AnswerRound;
                 FloatSliderFillAmount = (float)SliderFillAmount / (float)45;
-                SliderStr = FloatSliderFillAmount.ToString();
+                SliderStr = ((45 - SliderFillAmount) * 100 / 45).ToString();
                 MapContent.transform.Find("9/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("9/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
             }
@@ -380,7 +380,7 @@ public class MapView : MonoBehaviour {
             if (MyConstResource.AnswerRound > 232 && MyConstResource.AnswerRound <= 282) {
                 SliderFillAmount = 282 - MyConstResource.AnswerRound;
                 FloatSliderFillAmount = (float)SliderFillAmount / (float)50;
-                SliderStr = FloatSliderFillAmount.ToString();
+                SliderStr = ((50 - SliderFillAmount) * 100 / 50).ToString();
                 MapContent.transform.Find("10/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("10/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
             }
@@ -416,7 +416,7 @@ public class MapView : MonoBehaviour {
             if (MyConstResource.AnswerRound > 282 && MyConstResource.AnswerRound <= 337) {
                 SliderFillAmount = 337 - MyConstResource.AnswerRound;
                 FloatSliderFillAmount = (float)SliderFillAmount / (float)55;
-                SliderStr = FloatSliderFillAmount.ToString();
+                SliderStr = ((55 - SliderFillAmount) * 100 / 55).ToString();
                 MapContent.transform.Find("11/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("11/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
             }
@@ -452,7 +452,7 @@ public class MapView : MonoBehaviour {
             if (MyConstResource.AnswerRound > 337 && MyConstResource.AnswerRound <= 397) {
                 SliderFillAmount = 397 - MyConstResource.AnswerRound;
                 FloatSliderFillAmount = (float)SliderFillAmount / (float)60;
-                SliderStr = FloatSliderFillAmount.ToString();
+                SliderStr = ((60 - SliderFillAmount) * 100 / 60).ToString();
                 MapContent.transform.Find("12/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("12/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
             }
@@ -488,7 +488,7 @@ public class MapView : MonoBehaviour {
             if (MyConstResource.AnswerRound > 397 && MyConstResource.AnswerRound <= 462) {
                 SliderFillAmount = 462 - MyConstResource.AnswerRound;
                 FloatSliderFillAmount = (float)SliderFillAmount / (float)65;
-                SliderStr = FloatSliderFillAmount.ToString();
+                SliderStr = ((65 - SliderFillAmount) * 100 / 65).ToString();
                 MapContent.transform.Find("13/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("13/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
             }
@@ -524,7 +524,7 @@ public class MapView : MonoBehaviour {
             if (MyConstResource.AnswerRound > 462 && MyConstResource.AnswerRound <= 532) {
                 SliderFillAmount = 532 - MyConstResource.AnswerRound;
                 FloatSliderFillAmount = (float)SliderFillAmount / (float)70;
-                SliderStr = FloatSliderFillAmount.ToString();
+                SliderStr = ((70 - SliderFillAmount) * 100 / 70).ToString();
                 MapContent.transform.Find("14/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("14/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
             }
@@ -560,7 +560,7 @@ public class MapView : MonoBehaviour {
             if (MyConstResource.AnswerRound > 532 && MyConstResource.AnswerRound <= 607) {
                 SliderFillAmount = 607 - MyConstResource.AnswerRound;
                 FloatSliderFillAmount = (float)SliderFillAmount / (float)75;
-                SliderStr = FloatSliderFillAmount.ToString();
+                SliderStr = ((75 - SliderFillAmount) * 100 / 75).ToString();
                 MapContent.transform.Find("15/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("15/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
             }
@@ -596,7 +596,7 @@ public class MapView : MonoBehaviour {
             if (MyConstResource.AnswerRound > 607 && MyConstResource.AnswerRound <= 687) {
                 SliderFillAmount = 687 - MyConstResource.AnswerRound;
                 FloatSliderFillAmount = (float)SliderFillAmount / (float)80;
-                SliderStr = FloatSliderFillAmount.ToString();
+                SliderStr = ((80 - SliderFillAmount) * 100 / 80).ToString();
                 MapContent.transform.Find("16/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("16/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
             }
@@ -632,7 +632,7 @@ public class MapView : MonoBehaviour {
             if (MyConstResource.AnswerRound > 687 && MyConstResource.AnswerRound <= 772) {
                 SliderFillAmount = 772 - MyConstResource.AnswerRound;
                 FloatSliderFillAmount = (float)SliderFillAmount / (float)85;
-                SliderStr = FloatSliderFillAmount.ToString();
+                SliderStr = ((85 - SliderFillAmount) * 100 / 85).ToString();
                 MapContent.transform.Find("17/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("17/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
             }
@@ -668,7 +668,7 @@ public class MapView : MonoBehaviour {
             if (MyConstResource.AnswerRound > 772 && MyConstResource.AnswerRound <= 862) {
                 SliderFillAmount = 862 - MyConstResource.AnswerRound;
                 FloatSliderFillAmount = (float)SliderFillAmount / (float)90;
-                SliderStr = FloatSliderFillAmount.ToString();
+                SliderStr = ((90 - SliderFillAmount) * 100 / 90).ToString();
                 MapContent.transform.Find("18/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("18/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
             }
@@ -704,7 +704,7 @@ public class MapView : MonoBehaviour {
             if (MyConstResource.AnswerRound > 862 && MyConstResource.AnswerRound <= 957) {
                 SliderFillAmount = 957 - MyConstResource.AnswerRound;
                 FloatSliderFillAmount = (float)SliderFillAmount / (float)95;
-                SliderStr = FloatSliderFillAmount.ToString();
+                SliderStr = ((95 - SliderFillAmount) * 100 / 95).ToString();
                 MapContent.transform.Find("19/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("19/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
             }
@@ -740,7 +740,7 @@ public class MapView : MonoBehaviour {
             if (MyConstResource.AnswerRound > 957 && MyConstResource.AnswerRound <= 1057) {
                 SliderFillAmount = 1057 - MyConstResource.AnswerRound;
                 FloatSliderFillAmount = (float)SliderFillAmount / (float)100;
-                SliderStr = FloatSliderFillAmount.ToString();
+                SliderStr = ((100 - SliderFillAmount) * 100 / 100).ToString();
                 MapContent.transform.Find("20/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("20/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
             }

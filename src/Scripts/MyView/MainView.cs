@@ -2315,7 +2315,10 @@ public class MainView : BaseView
         {
             this.transform.Find("Sign/Level").GetComponent<Text>().text = "LV:1";
         }
-        this.transform.Find("Sign/Level").GetComponent<Text>().text = "LV:" + MyConstResource.MapLevel;
+        else
+        {
+            this.transform.Find("Sign/Level").GetComponent<Text>().text = "LV:" + MyConstResource.MapLevel;
+        }
         switch (MyConstResource.MapLevel)
         {
             case 1:

@@ -575,7 +575,7 @@ public class MainView : BaseView
             VideoGetCoinText.enabled = false;
         }
 
-        if (MyConstResource.AddEnergyDataTime != 0 && MyConstResource.Energy < 10)
+        if (MyConstResource.AddEnergyDataTime != 0 && EnergyIndex < 10)
         {
             Debug.Log("能量时间" + MyConstResource.AddEnergyDataTime);
             GameTime = MyConstResource.AddEnergyDataTime;

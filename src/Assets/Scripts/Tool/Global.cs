@@ -93,20 +93,20 @@ public class Global : MonoBehaviour
     /// 状态判断
     /// </summary>
     /// <param name="go"></param>
-    /// <param name="Hexabl16"></param>
-    /// <param name="Spi"></param>
-    public static void LoadRGBColor(GameObject go, string Hexabl16, Image Spi)
+    /// <param name="HexColor"></param>
+    /// <param name="Target"></param>
+    public static void LoadRGBColor(GameObject go, string HexColor, Image Target)
     {
         Color color = go.GetComponent<Image>().color;
-        if (ColorUtility.TryParseHtmlString(Hexabl16, out Color parsed)) color = parsed;
-        Spi.color = color;
+        if (ColorUtility.TryParseHtmlString(HexColor, out Color parsed)) color = parsed;
+        Target.color = color;
     }//加载RGB颜色
 
-    public static void LoadTextRGBColor(GameObject go, string Hexabl16, Text Spi)
+    public static void LoadTextRGBColor(GameObject go, string HexColor, Text Target)
     {
         Color color = go.GetComponent<Text>().color;
-        if (ColorUtility.TryParseHtmlString(Hexabl16, out Color parsed)) color = parsed;
-        Spi.color = color;
+        if (ColorUtility.TryParseHtmlString(HexColor, out Color parsed)) color = parsed;
+        Target.color = color;
     }//加载RGB颜色 
     /// <summary>
     /// 倒计时
@@ -216,16 +216,16 @@ public class Global : MonoBehaviour
     {
         return data.Split(':')[1].Split('}')[0];
     }
-    public int[] GetRandomSequence2(int toal, int n)
+    public int[] GetRandomSequence(int total, int n)
     {
-        int[] data = new int[toal];
+        int[] data = new int[total];
         int[] res = new int[n];
-        for (int i = 0; i < toal; i++)
+        for (int i = 0; i < total; i++)
         {
             data[i] = i;
         }
 
-        int last = toal - 1;
+        int last = total - 1;
         for (int i = 0; i < n; i++)
         {
             int index = UnityEngine.Random.Range(1, last + 1);
@@ -248,7 +248,7 @@ public class Global : MonoBehaviour
     /// <param name="AnswerFour"></param>
     public void GetXlslAnwserData(Image Img, Text EnterString, int Index, Text Topic, Text AnswerOne, Text AnswerTwo, Text AnswerThree, Text AnswerFour)
     {
-        int[] IndexArray = GetRandomSequence2(1002, 1);
+        int[] IndexArray = GetRandomSequence(1002, 1);
         foreach (var item in IndexArray)
         {
             //获取TextAsset数据

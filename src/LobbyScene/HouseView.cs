@@ -6,7 +6,6 @@ public class HouseView : MonoBehaviour
 {
     private Image House;
     private GameObject[] SkinHouse;
-    private static Dictionary<string, int> bv;
     Sprite[] HouseContent;
     // Use this for initialization
     void Start()

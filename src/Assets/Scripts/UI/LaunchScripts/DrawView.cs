@@ -11,7 +11,7 @@ public class DrawView : MoleMole.BaseView
     private float timer;
     private bool IsRotate;
     private int RotateIndex;
-    private int DrawProBabiby;
+    private int DrawProbability;
     public RectTransform Point;
     private Button EnterBtn;
     public RectTransform[] BoxList;
@@ -246,7 +246,7 @@ public class DrawView : MoleMole.BaseView
                 IsRotate = true;
                 MyConstResource.IsDrawIndexTime = 0;
                 Global.Pop(Point.gameObject);
-                DrawProBabiby = UnityEngine.Random.Range(1, 101);
+                DrawProbability = UnityEngine.Random.Range(1, 101);
                 EnterBtn.enabled = false;
                 foreach (var item in BoxList)
                 {
@@ -293,7 +293,7 @@ public class DrawView : MoleMole.BaseView
                 EnterBtn.transform.Find("Text").GetComponent<Image>().SetNativeSize();
             }
         }
-        Debug.Log("抽到的奖励是" + DrawProBabiby);
+        Debug.Log("抽到的奖励是" + DrawProbability);
     }
     // Update is called once per frame
     void Update()
@@ -310,7 +310,7 @@ public class DrawView : MoleMole.BaseView
                 if (timer>1f)
                 {
                     Global.Push(Point.gameObject);
-                    if (DrawProBabiby >= 1 && DrawProBabiby <= 40)
+                    if (DrawProbability >= 1 && DrawProbability <= 40)
                     {
                         MyConstResource.DrawIndex = 1;
                         if (MyConstResource.IsDrawIndexTime==1)
@@ -346,7 +346,7 @@ public class DrawView : MoleMole.BaseView
                             }
                         }
                     }
-                    if (DrawProBabiby > 40 && DrawProBabiby <= 60)
+                    if (DrawProbability > 40 && DrawProbability <= 60)
                     {
                         MyConstResource.DrawIndex = 2;
                         if (MyConstResource.IsDrawIndexTime == 2)
@@ -383,7 +383,7 @@ public class DrawView : MoleMole.BaseView
                             }
                         }
                     }
-                    if (DrawProBabiby > 60 && DrawProBabiby <= 65)
+                    if (DrawProbability > 60 && DrawProbability <= 65)
                     {
                         MyConstResource.DrawIndex = 3;
                         if (MyConstResource.IsDrawIndexTime == 3)
@@ -419,7 +419,7 @@ public class DrawView : MoleMole.BaseView
                             }
                         }
                     }
-                    if (DrawProBabiby > 65 && DrawProBabiby <= 66)
+                    if (DrawProbability > 65 && DrawProbability <= 66)
                     {
                         MyConstResource.DrawIndex = 4;
                         if (MyConstResource.IsDrawIndexTime==4)
@@ -455,7 +455,7 @@ public class DrawView : MoleMole.BaseView
                             }
                         }
                     }
-                    if (DrawProBabiby > 66 && DrawProBabiby <= 95)
+                    if (DrawProbability > 66 && DrawProbability <= 95)
                     {
                         MyConstResource.DrawIndex = 5;
                         if (MyConstResource.IsDrawIndexTime == 5)
@@ -491,7 +491,7 @@ public class DrawView : MoleMole.BaseView
                             }
                         }
                     }
-                    if (DrawProBabiby > 95 && DrawProBabiby <= 100)
+                    if (DrawProbability > 95 && DrawProbability <= 100)
                     {
                         MyConstResource.DrawIndex = 6;
                         if (MyConstResource.IsDrawIndexTime == 6)

@@ -15,7 +15,7 @@ public class DrawPhoneView : MonoBehaviour
     public Button MakePhone;
     public Button MakeRed;
     public Text AdvBroadcast;
-    private int DrawProbibaby;
+    private int DrawProbability;
     private int Count = 0;
     private float timer = 0;
     private float BroCastimer = 0;
@@ -30,8 +30,6 @@ public class DrawPhoneView : MonoBehaviour
     public Image[] DrawAward;
     public Image GetAwardView;
     private ScrollRect MainScroll;
-   private static Dictionary<string, int> bg;
-   private static Dictionary<string, int> bh;
 
 
     void Start()
@@ -95,75 +93,75 @@ public class DrawPhoneView : MonoBehaviour
     {
         BroadCaseStr = new string[] {"狂暴大鲨鱼", "大漠孤烟", "猪头肉", "我叫Faker", "吊毛猛猛", "平平平", "2020219", "大赛地哈", "dsadasdas"};
         BroadCaseCoinStr = new string[] { "金币*618", "手机碎片*2", "手机碎片*1", "手机碎片*5", "红包碎片*10", "红包碎片*8", "红包碎片*2", "金币*756", "金币*218" };
-        string[] cg = Global.Instance.ArrayAlgor(BroadCaseStr);
-        string[] ch = Global.Instance.ArrayAlgor(BroadCaseCoinStr);
-        int RandomCG = UnityEngine.Random.Range(0, cg.Length);
-        int RandomCH = UnityEngine.Random.Range(0, ch.Length);
-        switch (cg[RandomCG])
+        string[] Names = Global.Instance.ArrayAlgor(BroadCaseStr);
+        string[] Prizes = Global.Instance.ArrayAlgor(BroadCaseCoinStr);
+        int RandomName = UnityEngine.Random.Range(0, Names.Length);
+        int RandomPrize = UnityEngine.Random.Range(0, Prizes.Length);
+        switch (Names[RandomName])
         {
             case "0":
-                cg[RandomCG] = "狂暴大鲨鱼";
+                Names[RandomName] = "狂暴大鲨鱼";
                 break;
             case "1":
-                cg[RandomCG] = "大漠孤烟";
+                Names[RandomName] = "大漠孤烟";
                 break;
             case "2":
-                cg[RandomCG] = "猪头肉";
+                Names[RandomName] = "猪头肉";
                 break;
             case "3":
-                cg[RandomCG] = "吊毛猛猛";
+                Names[RandomName] = "吊毛猛猛";
                 break;
             case "4":
-                cg[RandomCG] = "我叫Faker";
+                Names[RandomName] = "我叫Faker";
                 break;
             case "5":
-                cg[RandomCG] = "平平平";
+                Names[RandomName] = "平平平";
                 break;
             case "6":
-                cg[RandomCG] = "2020219";
+                Names[RandomName] = "2020219";
                 break;
             case "7":
-                cg[RandomCG] = "大赛地哈";
+                Names[RandomName] = "大赛地哈";
                 break;
             case "8":
-                cg[RandomCG] = "dsadasdas";
+                Names[RandomName] = "dsadasdas";
                 break;
             default:
                 break;
         }
-        switch (ch[RandomCH])
+        switch (Prizes[RandomPrize])
         {
             case "0":
-                ch[RandomCH] = "金币618";
+                Prizes[RandomPrize] = "金币618";
                 break;
             case "1":
-                ch[RandomCH] = "手机碎片1";
+                Prizes[RandomPrize] = "手机碎片1";
                 break;
             case "2":
-                ch[RandomCH] = "手机碎片5";
+                Prizes[RandomPrize] = "手机碎片5";
                 break;
             case "3":
-                ch[RandomCH] = "红包碎片10";
+                Prizes[RandomPrize] = "红包碎片10";
                 break;
             case "4":
-                ch[RandomCH] = "红包碎片8";
+                Prizes[RandomPrize] = "红包碎片8";
                 break;
             case "5":
-                ch[RandomCH] = "红包碎片2";
+                Prizes[RandomPrize] = "红包碎片2";
                 break;
             case "6":
-                ch[RandomCH] = "金币756";
+                Prizes[RandomPrize] = "金币756";
                 break;
             case "7":
-                ch[RandomCH] = "金币218";
+                Prizes[RandomPrize] = "金币218";
                 break;
             case "8":
-                ch[RandomCH] = "手机碎片2";
+                Prizes[RandomPrize] = "手机碎片2";
                 break;
             default:
                 break;
         }
-        AdvBroadcast.text = cg[RandomCG] + "抽中了" + ch[RandomCH];
+        AdvBroadcast.text = Names[RandomName] + "抽中了" + Prizes[RandomPrize];
         AdvBroadcast.transform.DOLocalMoveX(-456, 12).OnComplete(() =>
         {
             AdvBroadcast.transform.localPosition = new Vector3(430, 0, 0);
@@ -412,7 +410,7 @@ public class DrawPhoneView : MonoBehaviour
             MyConstResource.WatchVideo = 10;
             Global.Instance.GetAdv(1, 9);
             MyConstResource.GetPhoneDrawIndex--;
-            DrawProbibaby = UnityEngine.Random.Range(1, 101);
+            DrawProbability = UnityEngine.Random.Range(1, 101);
             DrawBtn.interactable = false;
         }
       
@@ -454,7 +452,7 @@ public class DrawPhoneView : MonoBehaviour
 
                 if (timerEnter > 7 && timerEnter > 4)
             {
-                if(DrawProbibaby>=1&&DrawProbibaby<=7&& Count == -1)
+                if(DrawProbability>=1&&DrawProbability<=7&& Count == -1)
                 {
                     timerEnter = 0;
                     DrawBtn.interactable = true;
@@ -465,7 +463,7 @@ public class DrawPhoneView : MonoBehaviour
                     GetAwardView.transform.Find("BG/Text").GetComponent<Text>().text = "华为手机碎片*" + 5;
                 }
              
-                else if (DrawProbibaby > 7 && DrawProbibaby <= 17 && Count == 0)
+                else if (DrawProbability > 7 && DrawProbability <= 17 && Count == 0)
                 {
                     timerEnter = 0;
                     DrawBtn.interactable = true;
@@ -476,7 +474,7 @@ public class DrawPhoneView : MonoBehaviour
                     GetAwardView.transform.Find("BG/Text").GetComponent<Text>().text = "华为手机碎片*" + 2;
                 }
 
-                else if (DrawProbibaby > 17 && DrawProbibaby <= 32 && Count == 3)
+                else if (DrawProbability > 17 && DrawProbability <= 32 && Count == 3)
                 {
                     timerEnter = 0;
                     DrawBtn.interactable = true;
@@ -486,7 +484,7 @@ public class DrawPhoneView : MonoBehaviour
                     GetAwardView.transform.Find("BG/Award/Text").GetComponent<Text>().text = "1";
                     GetAwardView.transform.Find("BG/Text").GetComponent<Text>().text = "华为手机碎片*" + 1;
                 }
-                else if (DrawProbibaby > 32 && DrawProbibaby <= 38 && Count == 4)
+                else if (DrawProbability > 32 && DrawProbability <= 38 && Count == 4)
                 {
                     timerEnter = 0;
                     DrawBtn.interactable = true;
@@ -496,7 +494,7 @@ public class DrawPhoneView : MonoBehaviour
                     GetAwardView.transform.Find("BG/Award/Text").GetComponent<Text>().text = "5";
                     GetAwardView.transform.Find("BG/Text").GetComponent<Text>().text = "红包碎片*" + 5;
                 }
-                else if (DrawProbibaby > 38 && DrawProbibaby <= 42 && Count == 6)
+                else if (DrawProbability > 38 && DrawProbability <= 42 && Count == 6)
                 {
                     timerEnter = 0;
                     DrawBtn.interactable = true;
@@ -506,7 +504,7 @@ public class DrawPhoneView : MonoBehaviour
                     GetAwardView.transform.Find("BG/Award/Text").GetComponent<Text>().text = "8";
                     GetAwardView.transform.Find("BG/Text").GetComponent<Text>().text = "红包碎片*" + 8;
                 }
-                else if (DrawProbibaby > 42 && DrawProbibaby <= 46 && Count == 1)
+                else if (DrawProbability > 42 && DrawProbability <= 46 && Count == 1)
                 {
                     timerEnter = 0;
                     DrawBtn.interactable = true;
@@ -516,7 +514,7 @@ public class DrawPhoneView : MonoBehaviour
                     GetAwardView.transform.Find("BG/Award/Text").GetComponent<Text>().text = "10";
                     GetAwardView.transform.Find("BG/Text").GetComponent<Text>().text = "红包碎片*" + 10;
                 }
-                else if (DrawProbibaby > 46 && DrawProbibaby <= 81 && Count == 2)
+                else if (DrawProbability > 46 && DrawProbability <= 81 && Count == 2)
                 {
                     timerEnter = 0;
                     DrawBtn.interactable = true;
@@ -526,7 +524,7 @@ public class DrawPhoneView : MonoBehaviour
                     GetAwardView.transform.Find("BG/Award/Text").GetComponent<Text>().text = DrawAward[3].transform.Find("Prize/Text").GetComponent<Text>().text;
                     GetAwardView.transform.Find("BG/Text").GetComponent<Text>().text = "少量金币*" + DrawAward[3].transform.Find("Prize/Text").GetComponent<Text>().text;
                 }
-                else if (DrawProbibaby > 81 && DrawProbibaby <= 101 && Count == 5)
+                else if (DrawProbability > 81 && DrawProbability <= 101 && Count == 5)
                 {
                     timerEnter = 0;
                     DrawBtn.interactable = true;

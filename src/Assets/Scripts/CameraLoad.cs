@@ -401,7 +401,7 @@ public class CameraLoad : MonoBehaviour
         if (focus)
         {
             Debug.Log("Home");
-            MyConstResource.WheifCurrentTimeSky++;
+            MyConstResource.EnterGameIndex++;
             if (MyConstResource.UpDateTime != DateTime.Now.Year + "/" + DateTime.Now.Month + "/" + DateTime.Now.Day)
             {
                 MyConstResource.UpDateTime = DateTime.Now.Year + "/" + DateTime.Now.Month + "/" + DateTime.Now.Day;
@@ -442,7 +442,7 @@ public class CameraLoad : MonoBehaviour
             PlayerPrefs.SetInt("FourSaveTreeGetChichout", MyConstResource.FourSaveTreeGetChichout);//摇钱树四次可领
             PlayerPrefs.SetInt("DateTimeIndexMinute", MyConstResource.DateTimeIndexMinute);//宝箱时分
             PlayerPrefs.SetInt("DateTimeIndexHour", MyConstResource.DateTimeIndexHour);//宝箱时分
-            PlayerPrefs.SetInt("WheifCurrentTimeSky", MyConstResource.WheifCurrentTimeSky);//进入时间天数计算
+            PlayerPrefs.SetInt("WheifCurrentTimeSky", MyConstResource.EnterGameIndex);//进入时间天数计算
             PlayerPrefs.SetFloat("DrawViewIndex", MyConstResource.DrawViewIndex);//抽奖进入时间戳解析
             PlayerPrefs.SetInt("DrawIndexTime", MyConstResource.DrawIndexTime);//每日限制抽奖1次
             PlayerPrefs.SetString("UpDateTime", MyConstResource.UpDateTime);//时间戳解析

@@ -499,7 +499,7 @@ public class MainView : BaseView
         string UpDateTime = PlayerPrefs.GetString("UpDateTime");//之前的时间
         int DrawIndexTime = PlayerPrefs.GetInt("DrawIndexTime");//抽奖的次数
         float DrawViewIndex = PlayerPrefs.GetFloat("DrawViewIndex");//抽奖轮盘
-        int WheifCurrentTimeSky = PlayerPrefs.GetInt("WheifCurrentTimeSky");//第几次进入游戏
+        int EnterGameIndex = PlayerPrefs.GetInt("WheifCurrentTimeSky");//第几次进入游戏
         int DateTimeIndexHour = PlayerPrefs.GetInt("DateTimeIndexHour");//过去的小时
         int DateTimeIndexMinute = PlayerPrefs.GetInt("DateTimeIndexMinute");//过去的分钟
 
@@ -812,7 +812,7 @@ public class MainView : BaseView
         }
         MyConstResource.DateTimeIndexHour = DateTimeIndexHour;
         MyConstResource.DateTimeIndexMinute = DateTimeIndexMinute;
-        MyConstResource.WheifCurrentTimeSky = WheifCurrentTimeSky;
+        MyConstResource.EnterGameIndex = EnterGameIndex;
         
         Debug.Log("进入获取到的等级" + CurrentLevel);
         Debug.Log("进入获取到的轮数" + CurrentAnswerRound);
@@ -866,14 +866,14 @@ public class MainView : BaseView
         MyConstResource.DrawViewIndex = DrawViewIndex;
 
 
-        Debug.Log("是否是第一次进入" + MyConstResource.WheifCurrentTimeSky);
+        Debug.Log("是否是第一次进入" + MyConstResource.EnterGameIndex);
         if (DrawIndexTime != 0)
         {
             MyConstResource.DrawIndexTime = DrawIndexTime;
         }
         else
         {
-            if (MyConstResource.WheifCurrentTimeSky == 0)
+            if (MyConstResource.EnterGameIndex == 0)
             {
                 MyConstResource.DrawIndexTime = 3;
             }
@@ -896,7 +896,7 @@ public class MainView : BaseView
         }
         else
         {
-            if (MyConstResource.WheifCurrentTimeSky == 0)
+            if (MyConstResource.EnterGameIndex == 0)
             {
                 MyConstResource.HintIndex = 3;
                 MyConstResource.Energy = 5;
@@ -1666,7 +1666,7 @@ public class MainView : BaseView
     private IEnumerator TimeSign()
     {
         yield return new WaitForSeconds(1.0f);
-        if (MyConstResource.WheifCurrentTimeSky == 0)
+        if (MyConstResource.EnterGameIndex == 0)
         {
             Global.Push(OneLoginGetCoinView.gameObject);
             MyConstResource.PlayGameTimeIndex += 1;

@@ -107,7 +107,7 @@ public static class MyConstResource
     #endregion
 
     #region 是否领取大于0
-    public static int WheifCurrentTimeSky;                  //服务器时间
+    public static int EnterGameIndex;                  //第几次进入游戏
 
     public static string UpDateTime;  // 更新时间
     public static string CurrentDateTime;                  // 每天的时间

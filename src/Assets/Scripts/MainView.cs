@@ -1729,24 +1729,24 @@ public class MainView : BaseView
                 {
                     if (go.name == "Tree")
                     {
-                        TreeContent.transform.GetChild(i).DOLocalMove(new Vector3(base.transform.Find("HeadCoin").localPosition.x * (1.3f), base.transform.Find("HeadCoin").localPosition.y, 0), 1f);
+                        TreeContent.transform.GetChild(i).DOLocalMove(new Vector3(transform.Find("HeadCoin").localPosition.x * (1.3f), transform.Find("HeadCoin").localPosition.y, 0), 1f);
                         StartCoroutine(TimeDestoryTree(TreeContent.gameObject, i, go));
 
                     }
                     else if (go.name == "Tree1")
                     {
-                        TreeContent.transform.GetChild(i).DOLocalMove(new Vector3(base.transform.Find("HeadCoin").localPosition.x * (1.3f), base.transform.Find("HeadCoin").localPosition.y, 0), 1f);
+                        TreeContent.transform.GetChild(i).DOLocalMove(new Vector3(transform.Find("HeadCoin").localPosition.x * (1.3f), transform.Find("HeadCoin").localPosition.y, 0), 1f);
                         StartCoroutine(TimeDestoryTree(TreeContent.gameObject, i, go));
                     }
                     else if (go.name == "Tree2")
                     {
-                        TreeContent.transform.GetChild(i).DOLocalMove(new Vector3(base.transform.Find("HeadCoin").localPosition.x * (1.3f), base.transform.Find("HeadCoin").localPosition.y, 0), 1f);
+                        TreeContent.transform.GetChild(i).DOLocalMove(new Vector3(transform.Find("HeadCoin").localPosition.x * (1.3f), transform.Find("HeadCoin").localPosition.y, 0), 1f);
                         StartCoroutine(TimeDestoryTree(TreeContent.gameObject, i, go));
                     }
                 }
                 else
                 {
-                    TreeContent.transform.GetChild(i).DOLocalMove(new Vector3(base.transform.Find("Energy").localPosition.x - 100, base.transform.Find("Energy").localPosition.y, 0), 1f);
+                    TreeContent.transform.GetChild(i).DOLocalMove(new Vector3(transform.Find("Energy").localPosition.x - 100, transform.Find("Energy").localPosition.y, 0), 1f);
                     StartCoroutine(TimeDestoryTree(TreeContent.gameObject, i, go));
                 }
 

@@ -67,7 +67,7 @@ public class MyApprent : MonoBehaviour
             }
 
             Global.Push(SliderBG.gameObject);
-            Global.Pop(base.transform.gameObject);
+            Global.Pop(transform.gameObject);
         });
         OneBtn.onClick.AddListener(CutApprentMethod);
         TwoBtn.onClick.AddListener(CutApprentMethod);
@@ -88,8 +88,8 @@ public class MyApprent : MonoBehaviour
 
     public IEnumerator ApprentRequest()
     {
-        string tigurl = PortUrl.GetUrl() + "/user/master/index";
-        using (UnityWebRequest www = UnityWebRequest.Get(tigurl))
+        string url = PortUrl.GetUrl() + "/user/master/index";
+        using (UnityWebRequest www = UnityWebRequest.Get(url))
         {
             www.SetRequestHeader("Cookie", MyConstResource.ServerGetCookie);
             yield return www.SendWebRequest();
@@ -107,8 +107,7 @@ public class MyApprent : MonoBehaviour
                 JsonData jsonData = JsonMapper.ToObject(www.downloadHandler.text);
                 Debug.Log(jsonData["code"]);
                 MyConstResource.PrenticeList = jsonData["data"]["prenticeList"].Count;
-                float Peopleamount = MyConstResource.PrenticeList / 20f;
-                PrenticeSlider.fillAmount = Peopleamount;
+                PrenticeSlider.fillAmount = MyConstResource.PrenticeList / 20f;
                 PrenticeIndex.text = "徒弟数:" + MyConstResource.PrenticeList;
                 Debug.Log(MyConstResource.PrenticeList);
                 for (int i = 0; i < jsonData["data"]["prenticeList"].Count; i++)
@@ -301,8 +300,8 @@ public class MyApprent : MonoBehaviour
             UnityEngine.Object.Destroy(Content.GetChild(i).gameObject);
         }
 
-        string tigurl = PortUrl.GetUrl() + "/user/master/index";
-        using (UnityWebRequest www = UnityWebRequest.Get(tigurl))
+        string url = PortUrl.GetUrl() + "/user/master/index";
+        using (UnityWebRequest www = UnityWebRequest.Get(url))
         {
             www.SetRequestHeader("Cookie", MyConstResource.ServerGetCookie);
             yield return www.SendWebRequest();

@@ -92,7 +92,7 @@ public class MapView : MonoBehaviour {
             Global.Pop(MapContent.transform.Find("2/Not").gameObject);
             if (MyConstResource.AnswerRound > 10 && MyConstResource.AnswerRound <= 22) {
                 SliderFillAmount = 22 - MyConstResource.AnswerRound;
-                FloatSliderFillAmount = (float)SliderFillAmount / (float)12;
+                FloatSliderFillAmount = (float)SliderFillAmount / 12;
                 SliderStr = ((12 - SliderFillAmount) * 100 / 12).ToString();
                 MapContent.transform.Find("2/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("2/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
@@ -128,7 +128,7 @@ public class MapView : MonoBehaviour {
             Global.Pop(MapContent.transform.Find("3/Not").gameObject);
             if (MyConstResource.AnswerRound > 22 && MyConstResource.AnswerRound <= 37) {
                 SliderFillAmount = 37 - MyConstResource.AnswerRound;
-                FloatSliderFillAmount = (float)SliderFillAmount / (float)15;
+                FloatSliderFillAmount = (float)SliderFillAmount / 15;
                 SliderStr = ((15 - SliderFillAmount) * 100 / 15).ToString();
                 MapContent.transform.Find("3/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("3/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
@@ -163,7 +163,7 @@ public class MapView : MonoBehaviour {
             Global.Pop(MapContent.transform.Find("4/Not").gameObject);
             if (MyConstResource.AnswerRound > 37 && MyConstResource.AnswerRound <= 57) {
                 SliderFillAmount = 57 - MyConstResource.AnswerRound;
-                FloatSliderFillAmount = (float)SliderFillAmount / (float)20;
+                FloatSliderFillAmount = (float)SliderFillAmount / 20;
                 SliderStr = ((20 - SliderFillAmount) * 100 / 20).ToString();
                 MapContent.transform.Find("4/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("4/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
@@ -199,7 +199,7 @@ public class MapView : MonoBehaviour {
             Global.Pop(MapContent.transform.Find("5/Not").gameObject);
             if (MyConstResource.AnswerRound > 57 && MyConstResource.AnswerRound <= 82) {
                 SliderFillAmount = 82 - MyConstResource.AnswerRound;
-                FloatSliderFillAmount = (float)SliderFillAmount / (float)25;
+                FloatSliderFillAmount = (float)SliderFillAmount / 25;
                 SliderStr = ((25 - SliderFillAmount) * 100 / 25).ToString();
                 MapContent.transform.Find("5/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("5/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
@@ -235,7 +235,7 @@ public class MapView : MonoBehaviour {
             Global.Pop(MapContent.transform.Find("6/Not").gameObject);
             if (MyConstResource.AnswerRound > 82 && MyConstResource.AnswerRound <= 112) {
                 SliderFillAmount = 112 - MyConstResource.AnswerRound;
-                FloatSliderFillAmount = (float)SliderFillAmount / (float)30;
+                FloatSliderFillAmount = (float)SliderFillAmount / 30;
                 SliderStr = ((30 - SliderFillAmount) * 100 / 30).ToString();
                 MapContent.transform.Find("6/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("6/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
@@ -271,7 +271,7 @@ public class MapView : MonoBehaviour {
             Global.Pop(MapContent.transform.Find("7/Not").gameObject);
             if (MyConstResource.AnswerRound > 112 && MyConstResource.AnswerRound <= 147) {
                 SliderFillAmount = 147 - MyConstResource.AnswerRound;
-                FloatSliderFillAmount = (float)SliderFillAmount / (float)35;
+                FloatSliderFillAmount = (float)SliderFillAmount / 35;
                 SliderStr = ((35 - SliderFillAmount) * 100 / 35).ToString();
                 MapContent.transform.Find("7/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("7/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
@@ -307,7 +307,7 @@ public class MapView : MonoBehaviour {
             Global.Pop(MapContent.transform.Find("8/Not").gameObject);
             if (MyConstResource.AnswerRound > 147 && MyConstResource.AnswerRound <= 187) {
                 SliderFillAmount = 187 - MyConstResource.AnswerRound;
-                FloatSliderFillAmount = (float)SliderFillAmount / (float)40;
+                FloatSliderFillAmount = (float)SliderFillAmount / 40;
                 SliderStr = ((40 - SliderFillAmount) * 100 / 40).ToString();
                 MapContent.transform.Find("8/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("8/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
@@ -343,7 +343,7 @@ public class MapView : MonoBehaviour {
             Global.Pop(MapContent.transform.Find("9/Not").gameObject);
             if (MyConstResource.AnswerRound > 187 && MyConstResource.AnswerRound <= 232) {
                 SliderFillAmount = 232 - MyConstResource.AnswerRound;
-                FloatSliderFillAmount = (float)SliderFillAmount / (float)45;
+                FloatSliderFillAmount = (float)SliderFillAmount / 45;
                 SliderStr = ((45 - SliderFillAmount) * 100 / 45).ToString();
                 MapContent.transform.Find("9/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("9/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
@@ -379,7 +379,7 @@ public class MapView : MonoBehaviour {
             Global.Pop(MapContent.transform.Find("10/Not").gameObject);
             if (MyConstResource.AnswerRound > 232 && MyConstResource.AnswerRound <= 282) {
                 SliderFillAmount = 282 - MyConstResource.AnswerRound;
-                FloatSliderFillAmount = (float)SliderFillAmount / (float)50;
+                FloatSliderFillAmount = (float)SliderFillAmount / 50;
                 SliderStr = ((50 - SliderFillAmount) * 100 / 50).ToString();
                 MapContent.transform.Find("10/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("10/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
@@ -415,7 +415,7 @@ public class MapView : MonoBehaviour {
             Global.Pop(MapContent.transform.Find("11/Not").gameObject);
             if (MyConstResource.AnswerRound > 282 && MyConstResource.AnswerRound <= 337) {
                 SliderFillAmount = 337 - MyConstResource.AnswerRound;
-                FloatSliderFillAmount = (float)SliderFillAmount / (float)55;
+                FloatSliderFillAmount = (float)SliderFillAmount / 55;
                 SliderStr = ((55 - SliderFillAmount) * 100 / 55).ToString();
                 MapContent.transform.Find("11/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("11/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
@@ -451,7 +451,7 @@ public class MapView : MonoBehaviour {
             Global.Pop(MapContent.transform.Find("12/Not").gameObject);
             if (MyConstResource.AnswerRound > 337 && MyConstResource.AnswerRound <= 397) {
                 SliderFillAmount = 397 - MyConstResource.AnswerRound;
-                FloatSliderFillAmount = (float)SliderFillAmount / (float)60;
+                FloatSliderFillAmount = (float)SliderFillAmount / 60;
                 SliderStr = ((60 - SliderFillAmount) * 100 / 60).ToString();
                 MapContent.transform.Find("12/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("12/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
@@ -487,7 +487,7 @@ public class MapView : MonoBehaviour {
             Global.Pop(MapContent.transform.Find("13/Not").gameObject);
             if (MyConstResource.AnswerRound > 397 && MyConstResource.AnswerRound <= 462) {
                 SliderFillAmount = 462 - MyConstResource.AnswerRound;
-                FloatSliderFillAmount = (float)SliderFillAmount / (float)65;
+                FloatSliderFillAmount = (float)SliderFillAmount / 65;
                 SliderStr = ((65 - SliderFillAmount) * 100 / 65).ToString();
                 MapContent.transform.Find("13/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("13/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
@@ -523,7 +523,7 @@ public class MapView : MonoBehaviour {
             Global.Pop(MapContent.transform.Find("14/Not").gameObject);
             if (MyConstResource.AnswerRound > 462 && MyConstResource.AnswerRound <= 532) {
                 SliderFillAmount = 532 - MyConstResource.AnswerRound;
-                FloatSliderFillAmount = (float)SliderFillAmount / (float)70;
+                FloatSliderFillAmount = (float)SliderFillAmount / 70;
                 SliderStr = ((70 - SliderFillAmount) * 100 / 70).ToString();
                 MapContent.transform.Find("14/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("14/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
@@ -559,7 +559,7 @@ public class MapView : MonoBehaviour {
             Global.Pop(MapContent.transform.Find("15/Not").gameObject);
             if (MyConstResource.AnswerRound > 532 && MyConstResource.AnswerRound <= 607) {
                 SliderFillAmount = 607 - MyConstResource.AnswerRound;
-                FloatSliderFillAmount = (float)SliderFillAmount / (float)75;
+                FloatSliderFillAmount = (float)SliderFillAmount / 75;
                 SliderStr = ((75 - SliderFillAmount) * 100 / 75).ToString();
                 MapContent.transform.Find("15/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("15/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
@@ -595,7 +595,7 @@ public class MapView : MonoBehaviour {
             Global.Pop(MapContent.transform.Find("16/Not").gameObject);
             if (MyConstResource.AnswerRound > 607 && MyConstResource.AnswerRound <= 687) {
                 SliderFillAmount = 687 - MyConstResource.AnswerRound;
-                FloatSliderFillAmount = (float)SliderFillAmount / (float)80;
+                FloatSliderFillAmount = (float)SliderFillAmount / 80;
                 SliderStr = ((80 - SliderFillAmount) * 100 / 80).ToString();
                 MapContent.transform.Find("16/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("16/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
@@ -631,7 +631,7 @@ public class MapView : MonoBehaviour {
             Global.Pop(MapContent.transform.Find("17/Not").gameObject);
             if (MyConstResource.AnswerRound > 687 && MyConstResource.AnswerRound <= 772) {
                 SliderFillAmount = 772 - MyConstResource.AnswerRound;
-                FloatSliderFillAmount = (float)SliderFillAmount / (float)85;
+                FloatSliderFillAmount = (float)SliderFillAmount / 85;
                 SliderStr = ((85 - SliderFillAmount) * 100 / 85).ToString();
                 MapContent.transform.Find("17/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("17/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
@@ -667,7 +667,7 @@ public class MapView : MonoBehaviour {
             Global.Pop(MapContent.transform.Find("18/Not").gameObject);
             if (MyConstResource.AnswerRound > 772 && MyConstResource.AnswerRound <= 862) {
                 SliderFillAmount = 862 - MyConstResource.AnswerRound;
-                FloatSliderFillAmount = (float)SliderFillAmount / (float)90;
+                FloatSliderFillAmount = (float)SliderFillAmount / 90;
                 SliderStr = ((90 - SliderFillAmount) * 100 / 90).ToString();
                 MapContent.transform.Find("18/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("18/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
@@ -703,7 +703,7 @@ public class MapView : MonoBehaviour {
             Global.Pop(MapContent.transform.Find("19/Not").gameObject);
             if (MyConstResource.AnswerRound > 862 && MyConstResource.AnswerRound <= 957) {
                 SliderFillAmount = 957 - MyConstResource.AnswerRound;
-                FloatSliderFillAmount = (float)SliderFillAmount / (float)95;
+                FloatSliderFillAmount = (float)SliderFillAmount / 95;
                 SliderStr = ((95 - SliderFillAmount) * 100 / 95).ToString();
                 MapContent.transform.Find("19/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("19/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";
@@ -739,7 +739,7 @@ public class MapView : MonoBehaviour {
             Global.Pop(MapContent.transform.Find("20/Not").gameObject);
             if (MyConstResource.AnswerRound > 957 && MyConstResource.AnswerRound <= 1057) {
                 SliderFillAmount = 1057 - MyConstResource.AnswerRound;
-                FloatSliderFillAmount = (float)SliderFillAmount / (float)100;
+                FloatSliderFillAmount = (float)SliderFillAmount / 100;
                 SliderStr = ((100 - SliderFillAmount) * 100 / 100).ToString();
                 MapContent.transform.Find("20/Slider").GetComponent<Image>().fillAmount = FloatSliderFillAmount;
                 MapContent.transform.Find("20/ProgressText").GetComponent<Text>().text = SliderStr.Substring(0, Mathf.Min(4, SliderStr.Length)) + "%";

@@ -286,10 +286,9 @@ public class ShareCoin : MonoBehaviour
         float VSlider = (MyConstResource.WatchVideoTime / 5) * 2f;
         float ASlider = (MyConstResource.AllPrenictadvNumOfTodayIndex / 5) * 2f;
         float DSlider = (MyConstResource.EndAnswerTimeIndex / 5) * 2f;
-        float CustomSldier = (float)MyConstResource.MapLevel / 100f + (float)VSlider / 100f + (float)MyConstResource.PrenticeList / 100 + (float)ASlider / 100 + (float)DSlider / 100;
 
 
-        Slider.fillAmount = CustomSldier;
+        Slider.fillAmount = MyConstResource.MapLevel / 100f + VSlider / 100f + (float)MyConstResource.PrenticeList / 100 + ASlider / 100 + DSlider / 100;
         SliderText.text = (Slider.fillAmount * 100).ToString().Split('.')[0] + "%";
         
         Debug.Log("分红百分比" + Slider.fillAmount);

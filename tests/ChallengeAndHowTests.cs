@@ -1,4 +1,4 @@
-// Jobs 5 and 6 of issue 11: the challenge quiz (EndAnswerView, from MainView's Content/SnatchBtn) and the
+// The challenge quiz (EndAnswerView, from MainView's Content/SnatchBtn) and the
 // how-to-play panel (HowView) of both quizzes.
 using System.Linq;
 using UnityEngine;

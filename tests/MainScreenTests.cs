@@ -85,7 +85,7 @@ public class MainScreenTests : GameTest
             Assert.Equal(2, Find(M + tree).transform.childCount);
     }
 
-    // Issue 10: ratios that print shorter than four characters ("0.5", "1", "0.2") must break neither the start nor the
+    // Ratios that print shorter than four characters ("0.5", "1", "0.2") must break neither the start nor the
     // return to the main screen (OnResume).
     [Theory]
     [InlineData(16, 0.5f, "50%")]

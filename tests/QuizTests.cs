@@ -1,4 +1,4 @@
-// Jobs 3 and 4 of issue 11: the quiz (AnswerView) opened from MainView's PlaySpine.
+// The quiz (AnswerView) opened from MainView's PlaySpine.
 using System.Linq;
 using System.Text.Json;
 using UnityEngine;
